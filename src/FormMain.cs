@@ -200,6 +200,8 @@ namespace Multiconfig
             }
             foreach (var m in modules)
                 m.Value.SetOutputs(outputs.ToArray());
+            foreach (var m in modules)
+                m.Value.Defaults();
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace Multiconfig
 			    	textBoxFw.Text += " от " + response[6].ToString("00") + "/" + response[7].ToString("00") + "/" + BitConverter.ToUInt16(response, 8).ToString("0000");
 			    }
 			    // IMEI
-			    if ((response = dev.GetParameter(IproDevice.Device.ParameterGroup.Device, 0, 0, 3)) != null) {
+			    if ((response = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, 0, 3)) != null) {
 			    	// Parameter replies carry no 6-byte header, so they are decoded from byte 0.
 			    	string s = Encoding.GetEncoding(1251).GetString(response);
 			    	textBoxIMEI.Text = s.Substring(0, s.IndexOf('\0'));
