@@ -128,8 +128,10 @@ namespace Multiconfig
                 case "Котелок-4":
                     AddModule("Информация", new UserControlKtInfo(true, true));
                     AddModule("Общие", new UserControlKtCommon(true));
+                    AddModule("Общие", new UserControlSmartcom());
                     AddModule("GSM", new UserControlKtGsm(dev));
                     AddModule("Давление", new UserControlKt4Pressure(2));
+                    AddModule("Датчик газа", new UserControlKtGasZone());
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 4; wireless = 4;
                     break;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace Multiconfig.Tests
@@ -16,10 +17,39 @@ namespace Multiconfig.Tests
             return text;
         }
 
+        internal static string Snapshot(InterfaceModule module)
+        {
+            var text = new StringWriter();
+            var writer = new XmlTextWriter(text);
+            module.GetXml(writer);
+            writer.Flush();
+            return text.ToString();
+        }
+
         internal static void ClearAll(FormMain form)
         {
             foreach (var m in form.modules)
                 m.Value.Clear();
+        }
+
+        /// <summary>
+        /// What the window shows is written, the modules are cleared and read back, then saved,
+        /// cleared and opened: each time it must equal what was written.
+        /// </summary>
+        internal static void AssertRoundTrip(FormMain form, InterfaceModule module)
+        {
+            string written = Snapshot(module);
+            Assert.True(form.WriteDevice());
+            ClearAll(form);
+            Assert.True(form.ReadDevice());
+            Assert.Equal(written, Snapshot(module));
+            string path = Path.GetTempFileName();
+            Assert.True(form.SaveFile(path));
+            ClearAll(form);
+            Assert.True(form.OpenFile(path));
+            File.Delete(path);
+            Assert.Equal(written, Snapshot(module));
+            Assert.Empty(Ui.Messages);
         }
 
         static FormMain EditedKotelok4()
@@ -36,6 +66,7 @@ namespace Multiconfig.Tests
             var pressure = form.Module<UserControlKt4Pressure>();
             pressure.Field<CheckBox>("checkBoxPressureEn").Checked = true;
             pressure.Field<NumericUpDown>("numericUpDownPressureTop").Value = 2.5m;
+            form.Module<UserControlSmartcom>().Field<TextBox>("textBoxSurPort1").Text = "5000";
             return form;
         }
 

@@ -108,6 +108,14 @@ namespace Multiconfig.Tests
             return form.modules.Select(m => m.Value).OfType<T>().ElementAt(n);
         }
 
+        /// <summary>Chooses an item as a user does: the list closes after the choice.</summary>
+        public static void Choose(ComboBox combo, int index)
+        {
+            combo.SelectedIndex = index;
+            typeof(ComboBox).GetMethod("OnDropDownClosed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(combo, new object[] { EventArgs.Empty });
+        }
+
         /// <summary>A control of a module by its field name.</summary>
         public static T Field<T>(this object module, string name)
         {
