@@ -130,6 +130,8 @@ namespace Multiconfig
                     AddModule("Общие", new UserControlKtCommon(true));
                     AddModule("Общие", new UserControlSmartcom());
                     AddModule("GSM", new UserControlKtGsm(dev));
+                    AddModule("Климат", new UserControlKt4Climat(1, true, false, 4, true));
+                    AddModule("Климат", new UserControlKt4Climat(2, true, false, 4, true));
                     AddModule("Давление", new UserControlKt4Pressure(2));
                     AddModule("Датчик газа", new UserControlKtGasZone());
                     AddModule("Терминал", new UserControlTerminal(dev));
@@ -152,6 +154,8 @@ namespace Multiconfig
                 case "ИПРо-7":
                     AddModule("Информация", new UserControlIp7Info(dev));
                     AddModule("GSM", new UserControlIp7Gsm(dev));
+                    AddModule("Климат", new UserControlIp7Climat(1, 4));
+                    AddModule("Климат", new UserControlIp7Climat(2, 4));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 4; wireless = 4;
                     break;
@@ -358,7 +362,11 @@ namespace Multiconfig
             writer.WriteStartElement("configuration");
             writer.WriteAttributeString("model", comboBoxModel.Text);
             foreach (var m in modules)
+            {
+                // Модули сохраняют часть параметров только на видимой вкладке
+                tabControl.SelectedTab = m.Key;
                 m.Value.GetXml(writer);
+            }
             writer.WriteEndElement();
             writer.WriteEndDocument();
             writer.Flush();
@@ -371,7 +379,10 @@ namespace Multiconfig
             foreach (var m in modules)
                 m.Value.Clear();
             foreach (var m in modules)
+            {
+                tabControl.SelectedTab = m.Key;
                 m.Value.SetXml(doc.DocumentElement);
+            }
         }
 
         internal void SetDefaults()

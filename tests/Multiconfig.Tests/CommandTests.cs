@@ -19,6 +19,7 @@ namespace Multiconfig.Tests
 
         internal static string Snapshot(InterfaceModule module)
         {
+            Globals.form.tabControl.SelectedTab = (TabPage)((Control)module).Parent;
             var text = new StringWriter();
             var writer = new XmlTextWriter(text);
             module.GetXml(writer);

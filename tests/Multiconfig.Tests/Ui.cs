@@ -22,6 +22,8 @@ namespace Multiconfig.Tests
 
         /// <summary>Texts of the message boxes shown, in order.</summary>
         public static readonly List<string> Messages = new List<string>();
+        /// <summary>What the user does in the next dialog window that opens (it must close it).</summary>
+        public static Action<Form> OnDialog;
         /// <summary>The answer given to the next message boxes.</summary>
         public static DialogResult Answer = DialogResult.OK;
 
@@ -44,8 +46,16 @@ namespace Multiconfig.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (!f.GetType().Name.Contains("MessageBox") || !f.Visible)
+                if (!f.Visible || !f.Modal)
                     continue;
+                if (!f.GetType().Name.Contains("MessageBox"))
+                {
+                    var dialog = OnDialog;
+                    OnDialog = null;
+                    if (dialog != null)
+                        dialog(f);
+                    continue;
+                }
                 var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 Messages.Add(field != null ? (string)field.GetValue(f) : f.Text);
                 f.DialogResult = Answer;
