@@ -181,6 +181,8 @@ namespace Multiconfig
                     AddModule("Информация", new UserControlKtInfo(false, false));
                     AddModule("Общие", new UserControlKtCommon(false));
                     AddModule("GSM", new UserControlKtGsm(dev));
+                    for (int i = 1; i <= 4; i++)
+                        AddModule("Проводные зоны", new UserControlLkWiredZone(i));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     break;
                 case "Шлагбаум":
