@@ -134,6 +134,7 @@ namespace Multiconfig
                     AddModule("Климат", new UserControlKt4Climat(2, true, false, 4, true));
                     AddModule("Давление", new UserControlKt4Pressure(2));
                     AddModule("Датчик газа", new UserControlKtGasZone());
+                    AddModule("Журнал", new UserControlLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 4; wireless = 4;
                     break;
@@ -142,6 +143,7 @@ namespace Multiconfig
                     AddModule("Общие", new UserControlKtCommon(false));
                     AddModule("GSM", new UserControlKtGsm(dev));
                     AddModule("Климат", new UserControlKt3Climat());
+                    AddModule("Журнал", new UserControlLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     break;
                 case "Котелок-2":
@@ -156,6 +158,7 @@ namespace Multiconfig
                     AddModule("GSM", new UserControlIp7Gsm(dev));
                     AddModule("Климат", new UserControlIp7Climat(1, 4));
                     AddModule("Климат", new UserControlIp7Climat(2, 4));
+                    AddModule("Журнал", new UserControlLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 4; wireless = 4;
                     break;
@@ -171,6 +174,7 @@ namespace Multiconfig
                     AddModule("Информация", new UserControlKtInfo(false, false));
                     AddModule("Общие", new UserControlIp2Common());
                     AddModule("GSM", new UserControlKtGsm(dev));
+                    AddModule("Журнал", new UserControlLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     break;
                 case "ИПРо-1":
@@ -183,6 +187,7 @@ namespace Multiconfig
                     AddModule("GSM", new UserControlKtGsm(dev));
                     for (int i = 1; i <= 4; i++)
                         AddModule("Проводные зоны", new UserControlLkWiredZone(i));
+                    AddModule("Журнал", new UserControlLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     break;
                 case "Шлагбаум":
@@ -190,6 +195,7 @@ namespace Multiconfig
                     AddModule("Общие", new UserControlGlCommon());
                     AddModule("GSM", new UserControlKtGsm(dev));
                     AddModule("Пользователи", new UserControlGtUsers(false));
+                    AddModule("Журнал", new UserControlGateLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 2;
                     break;

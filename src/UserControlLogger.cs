@@ -345,7 +345,7 @@ namespace Multiconfig
                                     val[17] == 3 ? "Корпус закрыт" : val[17].ToString();
                                 break;
                             default:
-                                type = val[12].ToString();
+                                type = val[14].ToString();
                                 ev = val[17].ToString();
                                 src = val[15].ToString();
                                 ch = val[16].ToString();
@@ -445,8 +445,8 @@ namespace Multiconfig
 
             // FileMode.Create overwrites an existing file of the same name.
             fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
-            ms.WriteTo(fs);
             sw.Flush();
+            ms.WriteTo(fs);
             ms.Flush();
             fs.Flush();
             sw.Close();

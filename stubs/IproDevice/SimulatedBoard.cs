@@ -72,6 +72,30 @@ namespace IproDevice
             return group + "." + index1 + "." + index2 + "." + param;
         }
 
+        // Event logs by group: the parameters of the record count, of a record by its index and of
+        // erasing the log.
+        static readonly Dictionary<int, int[]> logParameters = new Dictionary<int, int[]>
+        {
+            { (int)Device.ParameterGroup.SD, new[] { 0, 1, 2 } },
+            { (int)Device.ParameterGroup.gl_log, new[] { 3, 4, 5 } },
+        };
+        readonly Dictionary<int, List<byte[]>> logs = new Dictionary<int, List<byte[]>>();
+
+        List<byte[]> Log(int group)
+        {
+            List<byte[]> log;
+            if (!logs.TryGetValue(group, out log))
+                logs[group] = log = new List<byte[]>();
+            return log;
+        }
+
+        /// <summary>An event that happens on the board: its record is added to the log of that group.</summary>
+        public void LogEvent(Device.ParameterGroup log, byte[] record)
+        {
+            lock (store)
+                Log((int)log).Add(record);
+        }
+
         internal void Attach(BoardPort port) { lock (ports) ports.Add(port); }
         internal void Detach(BoardPort port) { lock (ports) ports.Remove(port); }
 
@@ -118,6 +142,24 @@ namespace IproDevice
             byte[] data = counted ? frame.Skip(6).ToArray() : new byte[0];
             string key = Key(group, index1, index2, param);
             byte[] value;
+
+            int[] logParameter;
+            if (index1 == 0 && index2 == 0 && logParameters.TryGetValue(group, out logParameter))
+            {
+                List<byte[]> log = Log(group);
+                if (op == OP_GET && !counted && param == logParameter[0])
+                    return Reply(frame, BitConverter.GetBytes(log.Count));
+                if (op == OP_GET && counted && param == logParameter[1] && data.Length >= 4)
+                {
+                    int index = BitConverter.ToInt32(data, 0);
+                    return index >= 0 && index < log.Count ? Reply(frame, log[index]) : null;
+                }
+                if (op == OP_SET && param == logParameter[2])
+                {
+                    log.Clear();
+                    return Reply(frame, new byte[0]);
+                }
+            }
 
             if (op == OP_GET)
             {
