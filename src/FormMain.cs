@@ -132,6 +132,8 @@ namespace Multiconfig
                     AddModule("GSM", new UserControlKtGsm(dev));
                     AddModule("Климат", new UserControlKt4Climat(1, true, false, 4, true));
                     AddModule("Климат", new UserControlKt4Climat(2, true, false, 4, true));
+                    for (int i = 1; i <= 4; i++)
+                        AddModule("Термодатчики", new UserControlKtThermRf(dev, i, false, true));
                     AddModule("Давление", new UserControlKt4Pressure(2));
                     AddModule("Датчик газа", new UserControlKtGasZone());
                     AddModule("Журнал", new UserControlLogger(dev));
@@ -195,6 +197,7 @@ namespace Multiconfig
                     AddModule("Общие", new UserControlGlCommon());
                     AddModule("GSM", new UserControlKtGsm(dev));
                     AddModule("Пользователи", new UserControlGtUsers(false));
+                    AddModule("Пульты", new UserControlGtRemotes(dev, false));
                     AddModule("Журнал", new UserControlGateLogger(dev));
                     AddModule("Терминал", new UserControlTerminal(dev));
                     wired = 2;

@@ -138,7 +138,7 @@ namespace Multiconfig
 
             try
             {
-                data = dev.GetParameter(default(IproDevice.Device.ParameterGroup), 0, 0, 33);
+                data = dev.GetParameter(IproDevice.Device.ParameterGroup.Memory, 0, 0, 33);
                 if (data != null && data.Length > 0)
                 {
                     // Firmware word 33 at or above 262144 means the device stores free-text notes
@@ -891,7 +891,7 @@ namespace Multiconfig
                                     if (++actual > 10)
                                     {
                                         MessageBox.Show("Превышено количество пультов (10) на один комментарий\r\n\"" + dataGridView1.Rows[e.RowIndex].Cells[1].Value + "\"");
-                                        dataGridView1.Rows[e.RowIndex].Cells[1].Value = "";
+                                        str = "";
                                         break;
                                     }
                                 }
@@ -1039,7 +1039,7 @@ namespace Multiconfig
                             {
                                 comment = Words[1].Trim();
                                 if (comment.Length > 4)
-                                    comment.Remove(4);
+                                    comment = comment.Remove(4);
                                 // In numeric mode any note that is not all digits is dropped, and
                                 // the rest are padded to four digits.
                                 if (!useTextComment && !Regex.IsMatch(comment, @"^[0-9]+$"))

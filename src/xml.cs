@@ -17,11 +17,11 @@ namespace Multiconfig
         }
 
         /// <summary>
-        /// Значение параметра; null, если параметра нет
+        /// Значение параметра; null, если параметра в секции нет
         /// </summary>
         public static string ReadParam(XmlNode node, string name)
         {
-            XmlNode param = node == null ? null : node.SelectSingleNode("param[@name=\"" + name + "\"]");
+            XmlNode param = node.SelectSingleNode("param[@name=\"" + name + "\"]");
             return param == null || param.Attributes["value"] == null ? null : param.Attributes["value"].Value;
         }
 
@@ -30,7 +30,7 @@ namespace Multiconfig
         /// </summary>
         public static XmlNode GetNode(XmlNode node, string name)
         {
-            return node == null ? null : node.SelectSingleNode("section[@name=\"" + name + "\"]");
+            return node.SelectSingleNode("section[@name=\"" + name + "\"]");
         }
     }
 }

@@ -96,6 +96,35 @@ namespace IproDevice
                 Log((int)log).Add(record);
         }
 
+        // Learning RF codes: started by a write of Operations or Real parameter 0; a code received
+        // meanwhile is reported once at Operations parameter 1 (its type, then its bytes).
+        const int OPERATIONS = (int)Device.ParameterGroup.Operations, REAL = (int)Device.ParameterGroup.Real;
+        bool learning;
+        byte[] receivedCode;
+
+        /// <summary>A remote's or a sensor's button pressed: the board takes its code while learning.</summary>
+        public bool PressButton(byte type, byte[] code)
+        {
+            lock (store)
+            {
+                if (!learning)
+                    return false;
+                learning = false;
+                receivedCode = new[] { type }.Concat(code).ToArray();
+                return true;
+            }
+        }
+
+        // Parameters that the board refuses to set, as older firmware does.
+        readonly HashSet<string> refused = new HashSet<string>();
+
+        /// <summary>From now on the board refuses writes of this parameter (at any index).</summary>
+        public void Refuse(Device.ParameterGroup group, int param)
+        {
+            lock (store)
+                refused.Add((int)group + "." + param);
+        }
+
         internal void Attach(BoardPort port) { lock (ports) ports.Add(port); }
         internal void Detach(BoardPort port) { lock (ports) ports.Remove(port); }
 
@@ -161,6 +190,20 @@ namespace IproDevice
                 }
             }
 
+            if (op == OP_GET && group == OPERATIONS && index1 == 0 && index2 == 0 && param == 1 && !counted)
+            {
+                byte[] code = receivedCode;
+                receivedCode = null;
+                return code == null ? null : Reply(frame, code);
+            }
+            if (op == OP_SET && refused.Contains(group + "." + param))
+                return Reply(frame, new byte[0], 1);
+            if (op == OP_SET && (group == OPERATIONS || group == REAL) && index1 == 0 && index2 == 0 && param == 0)
+            {
+                learning = data.Length > 0 && data[0] != 0;
+                receivedCode = null;
+            }
+
             if (op == OP_GET)
             {
                 if (counted && count > 1)
@@ -191,9 +234,9 @@ namespace IproDevice
             return Reply(frame, new byte[0]);
         }
 
-        static byte[] Reply(byte[] frame, byte[] value)
+        static byte[] Reply(byte[] frame, byte[] value, byte status = 0)
         {
-            return new byte[] { (byte)(frame[0] | 0x80), frame[1], frame[2], frame[3], frame[4], 0 }.Concat(value).ToArray();
+            return new byte[] { (byte)(frame[0] | 0x80), frame[1], frame[2], frame[3], frame[4], status }.Concat(value).ToArray();
         }
 
         #region bootloader

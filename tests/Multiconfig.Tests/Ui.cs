@@ -126,6 +126,27 @@ namespace Multiconfig.Tests
                 .Invoke(combo, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>The next file dialog chooses this file.</summary>
+        public static void ChooseFile(string path)
+        {
+            OnDialog = f =>
+            {
+                var all = new List<Control>();
+                Action<Control> walk = null;
+                walk = c => { foreach (Control child in c.Controls) { all.Add(child); walk(child); } };
+                walk(f);
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+            };
+        }
+
+        /// <summary>Calls a module's own event handler, as its control would.</summary>
+        public static void Raise(object module, string handler, EventArgs e)
+        {
+            module.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(module, new object[] { module, e });
+        }
+
         /// <summary>A control of a module by its field name.</summary>
         public static T Field<T>(this object module, string name)
         {
