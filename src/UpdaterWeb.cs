@@ -67,7 +67,7 @@ namespace Multiconfig
 
         private static byte[] DownloadFileFTP(string URL)
         {
-            string url = "203.0.113.10";
+            string url = Properties.Settings.Default.FirmwareServer;
             string path = "/firmware/" + URL;
             string X = "ftp://" + url + path;
 
