@@ -119,6 +119,8 @@ namespace Multiconfig
                 ((Control)m.Value).Dispose();
             modules.Clear();
             tabControl.TabPages.Clear();
+            // Занятые коды принадлежат прежним модулям
+            Globals.RfCodes.Clear();
 
             modulesPort = comboBoxPort.Text;
             Device dev = new Device(modulesPort);
