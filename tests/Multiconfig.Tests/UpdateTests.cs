@@ -133,6 +133,7 @@ namespace Multiconfig.Tests
                     Assert.StartsWith("Найдено обновление с версии 1.0.0 до 1.0.1", Ui.Messages[0]);
                     string saved = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IPRo", "fw", "Kotelok3_FW.1.0.1.ipr");
                     Assert.Equal(image, File.ReadAllBytes(saved));
+                    File.Delete(saved);
                     Assert.Equal(image, SimulatedBoard.Get(form.comboBoxPort.Text).Firmware);
                 }
             });
