@@ -49,7 +49,7 @@ namespace Multiconfig.Tests
             return logger.Field<DataGridView>("dataGridView1");
         }
 
-        static void Delete(UserControl logger, SimulatedBoard board, Device.ParameterGroup group)
+        static void Delete(UserControl logger)
         {
             Ui.Messages.Clear();
             Ui.Answer = DialogResult.Yes;
@@ -99,7 +99,7 @@ namespace Multiconfig.Tests
                 Assert.StartsWith("3;", lines[2]);
                 Assert.EndsWith(";", lines[2]);
 
-                Delete(logger, board, Device.ParameterGroup.SD);
+                Delete(logger);
                 Assert.Empty(Rows(ReadLog(form, logger)));
             });
         }
@@ -127,7 +127,7 @@ namespace Multiconfig.Tests
                 Assert.Equal("Дата, время;Выход;Источник;Номер в списке;Значение источника;", lines[0]);
                 Assert.EndsWith("Иванов;", lines[2]);
 
-                Delete(logger, board, Device.ParameterGroup.gl_log);
+                Delete(logger);
                 Assert.Empty(Rows(ReadLog(form, logger)));
             });
         }
