@@ -854,7 +854,14 @@ namespace Multiconfig
             }
         }
 
+        // Mono stores the typed value in the cell (and commits a typed new row) only after the
+        // grid raises CellValidated and CellEndEdit, so their checks run once the event returns.
         private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
+        {
+            BeginInvoke((MethodInvoker)delegate() { CheckCell(e); });
+        }
+
+        private void CheckCell(DataGridViewCellEventArgs e)
         {
             long comment;
             if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
@@ -906,6 +913,11 @@ namespace Multiconfig
         }
 
         private void dataGridView1_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            BeginInvoke((MethodInvoker)delegate() { RemoveEmptyRow(sender, e); });
+        }
+
+        private void RemoveEmptyRow(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             if ((((DataGridView)sender).Rows[e.RowIndex].Cells[0].Value == null || ((DataGridView)sender).Rows[e.RowIndex].Cells[0].Value == "") &&
                 (((DataGridView)sender).Rows[e.RowIndex].Cells[1].Value == null || ((DataGridView)sender).Rows[e.RowIndex].Cells[1].Value == ""))

@@ -649,8 +649,14 @@ namespace Multiconfig
             return result;
         }
         //Событие окончание ввода значения в ячейке
-        //Проверяем, что добавлена запись в первой колонке и записная кника заполнена правильно
+        //Mono сохраняет введённое значение в ячейке (и новую строку) только после этого события,
+        //поэтому проверка выполняется после его завершения
         private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)delegate() { CheckCell(e); });
+        }
+        //Проверяем, что добавлена запись в первой колонке и записная кника заполнена правильно
+        private void CheckCell(DataGridViewCellEventArgs e)
         {
             if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null) return;
 
@@ -747,7 +753,12 @@ namespace Multiconfig
         }
 
         //Событие окончание ввода для того, чтобы вернуть панель
+        //(как и проверка ячейки, выполняется после сохранения введённого значения)
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)delegate() { RemoveEmptyRow(sender, e); });
+        }
+        private void RemoveEmptyRow(object sender, DataGridViewCellEventArgs e)
         {
             //Нажатие клавиши ESC или ввод пустого значения при этом курсор остается в таблице
             if ((((DataGridView)sender).Rows[e.RowIndex].Cells[0].Value == null ||

@@ -20,6 +20,16 @@ namespace Multiconfig.Tests
             Assert.Equal(DialogResult.OK, waiting.DialogResult);
         }
 
+        /// <summary>Types into a cell through the grid's own edit and lets the grid's deferred checks run.</summary>
+        static void Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            Assert.True(grid.EndEdit());
+            Application.DoEvents();
+        }
+
         static string[] Rows(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + ";" + r.Cells[1].Value).ToArray();
@@ -135,12 +145,10 @@ namespace Multiconfig.Tests
             {
                 var form = Ui.Window("Шлагбаум");
                 var remotes = form.Module<UserControlGtRemotes>();
+                form.tabControl.SelectedTab = form.tabControl.TabPages["Пульты"];
                 var grid = remotes.Field<DataGridView>("dataGridView1");
                 for (int i = 0; i < 11; i++)
-                {
-                    int row = grid.Rows.Add("11-22-33-" + i.ToString("X2"), "5");
-                    Ui.Raise(remotes, "dataGridView1_CellValidated", new DataGridViewCellEventArgs(1, row));
-                }
+                    Type(grid, grid.Rows.Add("11-22-33-" + i.ToString("X2"), null), 1, "5");
                 Assert.Equal("0005", grid.Rows[9].Cells[1].Value);
                 Assert.Equal("", grid.Rows[10].Cells[1].Value);
                 Assert.Contains("Превышено количество пультов (10)", Assert.Single(Ui.Messages));
@@ -169,8 +177,11 @@ namespace Multiconfig.Tests
                         users.Field<TextBox>("textBoxAdmin" + i).Text = "+7900000000" + i;
                     var grid = users.Field<DataGridView>("dataGridView1");
                     grid.Rows.Add("79004445566", textNotes ? "Офис" : "0012");
-                    grid.Rows.Add("79001112233", textNotes ? "Кв5" : "0005");
+                    Type(grid, grid.NewRowIndex, 0, "+79001112233");
+                    Type(grid, 1, 1, textNotes ? "Кв5" : "5");
+                    Type(grid, grid.NewRowIndex, 0, "79004445566");
                     string[] phones = Rows(grid);
+                    Assert.Equal(new[] { "79004445566;" + (textNotes ? "Офис" : "0012"), "79001112233;" + (textNotes ? "Кв5" : "0005") }, phones);
                     CommandTests.AssertRoundTrip(form, users);
                     Assert.Equal(phones, Rows(grid));
 
