@@ -101,6 +101,8 @@ namespace Multiconfig
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // Mono сохраняет DialogResult прошлого показа: окно, закрытое крестиком, не должно сохранять изменения
+            DialogResult = DialogResult.None;
             for (int day = 0; day < 7; day++)
                 for (int hour = 0; hour < 24; hour++)
                     dataGridView[hour, day].Value = values[day, hour].ToString("0.0", CultureInfo.InvariantCulture);

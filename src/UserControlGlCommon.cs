@@ -128,9 +128,9 @@ namespace Multiconfig
                                 
                 if (checkBoxSyncTime.Checked == true)
                 {
-                    // Seconds since 1970 are counted from local wall-clock time, not UTC, and sent
+                    // Seconds since 1970 are counted in UTC, as the board's clock, and sent
                     // as a 4-byte integer in the machine's byte order.
-                    int unixTimestamp = (int)(DateTime.Now.ToLocalTime() - new DateTime(1970, 1, 1)).TotalSeconds;
+                    int unixTimestamp = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
                     dev.SetParameter(Device.ParameterGroup.Monitoring, 0, 0, 1, BitConverter.GetBytes(unixTimestamp));
                 }
             }

@@ -48,10 +48,12 @@ namespace Multiconfig
 		public void Clear()
 		{
 			comboBoxOperator1.SelectedIndex = 0;
+			comboBoxGsmSim1Operator_SelectedIndexChanged(comboBoxOperator1, EventArgs.Empty);
 			numericUpDownMic.Value = 1;
 			numericUpDownSpeaker.Value = 10;
 			labelRssi.Text = "нет информации";
 			comboBoxOperator2.SelectedIndex = 0;
+			comboBoxGsmSim2Operator_SelectedIndexChanged(comboBoxOperator2, EventArgs.Empty);
 			textBoxCode.Text = "";
 		}
 

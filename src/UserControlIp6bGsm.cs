@@ -91,17 +91,20 @@ namespace Multiconfig
         }
 
         /// <summary>
-        /// Setting SelectedIndex to 0 fires the operator handlers. They re-enable the SIM text
-        /// boxes and empty them, so Clear also resets both profiles to manual entry.
+        /// Both operators are set to index 0 and their handlers are run even when the index was
+        /// already 0. They re-enable the SIM text boxes and empty them, so Clear also resets both
+        /// profiles to manual entry.
         /// </summary>
         public void Clear()
         {
             comboBoxOperator1.SelectedIndex = 0;
+            comboBoxGsmSim1Operator_SelectedIndexChanged(comboBoxOperator1, EventArgs.Empty);
             numericUpDownMic.Value = 1;
             numericUpDownSpeaker.Value = 10;
             labelRssi.Text = "нет информации";
 
             comboBoxOperator2.SelectedIndex = 0;
+            comboBoxGsmSim2Operator_SelectedIndexChanged(comboBoxOperator2, EventArgs.Empty);
         }
 
         public void Defaults()

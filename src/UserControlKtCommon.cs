@@ -277,9 +277,9 @@ namespace Multiconfig
 			checkBoxErr.Checked = (xml.ReadParam(sectionNode, "smsError") != "0");
 			checkBoxAlarmPush.Checked = (xml.ReadParam(sectionNode, "alarmPush") != "0");
 			checkBoxAlarmSMS.Checked = (xml.ReadParam(sectionNode, "alarmSMS") != "0");
-			// Only this button is set from the file. When it is cleared, nothing in this method
-			// checks the "always" button.
+			// As in Read, one button or the other is checked.
 			radioButtonSMSnoPush.Checked = (xml.ReadParam(sectionNode, "alarmSMSnoPush") != "0");
+			radioButtonSMSalways.Checked = !radioButtonSMSnoPush.Checked;
 			checkBoxAlarmCall.Checked = (xml.ReadParam(sectionNode, "alarmCall") != "0");
 			checkBoxNotifyPush.Checked = (xml.ReadParam(sectionNode, "notifyPush") != "0");
 			checkBoxNotifySMS.Checked = (xml.ReadParam(sectionNode, "notifySMS") != "0");

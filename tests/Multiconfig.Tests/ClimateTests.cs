@@ -48,6 +48,9 @@ namespace Multiconfig.Tests
                 climat.Field<ValueSlider>("valueSliderOTp_ch").Value = 70;
                 climat.Field<CheckBox>("checkBoxSchedule").Checked = true;
                 EditSchedule(climat.Field<Button>("buttonShedule"));
+                // Closed with its close box after an earlier OK, the dialog drops the edit.
+                Ui.OnDialog = f => { f.Field<DataGridView>("dataGridView")[0, 0].Value = "30"; f.Close(); };
+                climat.Field<Button>("buttonShedule").PerformClick();
                 CommandTests.AssertRoundTrip(form, climat);
                 AssertSchedule(climat.Field<FormSheduleTemp>("Shedule"));
                 Assert.Equal(6, outHeat.SelectedIndex);

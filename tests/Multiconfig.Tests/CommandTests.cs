@@ -61,6 +61,7 @@ namespace Multiconfig.Tests
             common.Field<CheckBox>("checkBoxBeeper").Checked = false;
             common.Field<CheckBox>("checkBoxUseGsmTimezone").Checked = false;
             common.Field<ComboBox>("comboBoxTimezone").SelectedIndex = 9;
+            common.Field<RadioButton>("radioButtonSMSalways").Checked = true;
             var gsm = form.Module<UserControlKtGsm>();
             gsm.Field<TextBox>("textBoxApn").Text = "internet.test";
             gsm.Field<ComboBox>("comboBoxOperator").SelectedIndex = 2;
@@ -99,6 +100,7 @@ namespace Multiconfig.Tests
                 ClearAll(form);
                 Assert.True(form.OpenFile(path));
                 Assert.Equal(saved, Snapshot(form));
+                Assert.True(form.Module<UserControlKtCommon>().Field<RadioButton>("radioButtonSMSalways").Checked);
                 File.Delete(path);
             });
         }
@@ -114,6 +116,32 @@ namespace Multiconfig.Tests
                 Assert.True(common.Field<CheckBox>("checkBoxBeeper").Checked);
                 Assert.Equal("", form.Module<UserControlKtGsm>().Field<TextBox>("textBoxApn").Text);
                 Assert.False(form.Module<UserControlKt4Pressure>().Field<CheckBox>("checkBoxPressureEn").Checked);
+
+                // SIM fields typed while the operator list stays at "Другой" are emptied too.
+                form = Ui.Window("ИПРо-6B");
+                var sim = form.Module<UserControlIp6bGsm>();
+                sim.Field<TextBox>("textBoxApn1").Text = "internet.test";
+                sim.Field<TextBox>("textBoxBalance2").Text = "*100#";
+                form.buttonDefaults.PerformClick();
+                Assert.Equal("", sim.Field<TextBox>("textBoxApn1").Text);
+                Assert.Equal("", sim.Field<TextBox>("textBoxBalance2").Text);
+            });
+        }
+
+        [Fact]
+        public void GateClockIsSetInUtcWhateverThePcsTimeZone()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Window("Шлагбаум");
+                form.Module<UserControlGlCommon>().Field<CheckBox>("checkBoxSyncTime").Checked = true;
+                string tz = System.Environment.GetEnvironmentVariable("TZ");
+                System.Environment.SetEnvironmentVariable("TZ", "Europe/Moscow");
+                System.TimeZoneInfo.ClearCachedData();
+                try { Assert.True(form.WriteDevice()); }
+                finally { System.Environment.SetEnvironmentVariable("TZ", tz); System.TimeZoneInfo.ClearCachedData(); }
+                byte[] clock = IproDevice.SimulatedBoard.Get(form.comboBoxPort.Text).Peek(IproDevice.Device.ParameterGroup.Monitoring, 0, 0, 1);
+                Assert.InRange(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - System.BitConverter.ToInt32(clock, 0), 0, 60);
             });
         }
 
