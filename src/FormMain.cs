@@ -278,8 +278,6 @@ namespace Multiconfig
                     string rev = val == null ? "" : Encoding.GetEncoding(1251).GetString(val);
                     if (rev.IndexOf('\0') >= 0)
                         rev = rev.Substring(0, rev.IndexOf('\0'));
-                    foreach (var m in modules)
-                        m.Value.SetBoardRevision(rev);
 
                     for (int i = 0; i < modules.Count; i++)
                     {
@@ -290,6 +288,10 @@ namespace Multiconfig
                         if (!(write ? m.Write(dev) : m.Read(dev)))
                             result = false;
                     }
+                    // Ревизия передаётся после чтения или записи: Read модуля начинается с Clear(),
+                    // который снова разрешает поля, закрытые для старых плат
+                    foreach (var m in modules)
+                        m.Value.SetBoardRevision(rev);
                 }
             }
             catch (Exception ex)

@@ -146,6 +146,29 @@ namespace Multiconfig.Tests
         }
 
         [Fact]
+        public void BoardBeforeRevisionBKeepsTheSimOperatorAndBalanceCodeLockedAfterRead()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Window("ИПРо-6B");
+                var sim = form.Module<UserControlIp6bGsm>();
+                foreach (string rev in new[] { "A.3", "B.1" })
+                {
+                    var dev = new IproDevice.Device(form.comboBoxPort.Text);
+                    dev.Open();
+                    dev.SetParameter(IproDevice.Device.ParameterGroup.IdentificationData, 0, 0, 3, System.Text.Encoding.ASCII.GetBytes(rev + "\0"));
+                    dev.SetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, 1, 0, new byte[] { 0 });
+                    dev.Close();
+                    Assert.True(form.ReadDevice());
+                    bool newer = rev == "B.1";
+                    Assert.Equal(newer, sim.Field<ComboBox>("comboBoxOperator1").Enabled);
+                    Assert.Equal(newer, sim.Field<ComboBox>("comboBoxOperator2").Enabled);
+                    Assert.Equal(newer, sim.Field<TextBox>("textBoxBalance1").Enabled);
+                }
+            });
+        }
+
+        [Fact]
         public void FailedOperationSaysSoAndLeavesTheWindowUsable()
         {
             Ui.Run(() =>
