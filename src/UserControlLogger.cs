@@ -399,7 +399,7 @@ namespace Multiconfig
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Чтение закончилось неудачно\r\n" + ex.Message);
+                Invoke((MethodInvoker)delegate { MessageBox.Show("Чтение закончилось неудачно\r\n" + ex.Message); });
                 log = false;
             }
             finally
@@ -496,7 +496,9 @@ namespace Multiconfig
                 if (ReadLog(dev))
                 {
                     Globals.form.UpdateStatus("Журнал считан успешно");
-                    MessageBox.Show(this, "Журнал считан успешно");
+                    // The message box is shown on the window thread: under Mono a box of this
+                    // thread lays out its text while the window paints, which corrupts the heap.
+                    Invoke((MethodInvoker)delegate { MessageBox.Show(this, "Журнал считан успешно"); });
                 }
                 Globals.form.UnlockControl();
             }

@@ -57,7 +57,10 @@ namespace Multiconfig.Tests
                     continue;
                 }
                 var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                Messages.Add(field != null ? (string)field.GetValue(f) : f.Text);
+                string text = field != null ? (string)field.GetValue(f) : f.Text;
+                // Under Mono a message box of a worker thread lays out its text while the window
+                // paints, and the two corrupt the heap now and then.
+                Messages.Add(f.InvokeRequired ? "shown off the window thread: " + text : text);
                 f.DialogResult = Answer;
             }
         }
