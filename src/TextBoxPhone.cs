@@ -23,7 +23,7 @@ namespace Multiconfig
                         return;
                     if (Char.IsDigit(asd, 0))
                     {
-                        Text = "+";
+                        Text = "+" + Text;
                         SelectionStart = 1;
                         return;
                     }

@@ -29,11 +29,16 @@ namespace Multiconfig
 
         public ToolTipClose(System.ComponentModel.IContainer Cont)
         {
+            Cont.Add(this);
             this.OwnerDraw = true;
             this.Draw += OnDraw;
         }
 
         private void OnDraw(object sender, DrawToolTipEventArgs e)
-        { }
+        {
+            e.DrawBackground();
+            e.DrawBorder();
+            e.DrawText();
+        }
     }
 }

@@ -74,8 +74,16 @@ namespace Multiconfig
             using (WebClient wc = new WebClient())
             {
                 wc.Credentials = new NetworkCredential("anonymous", "");
-                byte[] buffer = wc.DownloadData(X);
-                return buffer;
+                // A file that cannot be had gives null, which the callers check for.
+                try
+                {
+                    byte[] buffer = wc.DownloadData(X);
+                    return buffer;
+                }
+                catch (WebException)
+                {
+                    return null;
+                }
             }
         }
 
@@ -83,7 +91,7 @@ namespace Multiconfig
         {
             const string verTextUrlFileExtension = "_ver.txt";
 
-            var appTypeString = type.Substring(0, type.IndexOf('.'));
+            var appTypeString = type.Split('.')[0];
 
             byte[] verFile;
             if ((verFile = DownloadFileFTP(appTypeString + "/" + appTypeString + verTextUrlFileExtension)) == null)
@@ -94,7 +102,7 @@ namespace Multiconfig
 
         public static byte[] GetFile(string filename)
         {
-            var appTypeString = filename.Substring(0, filename.IndexOf('.'));
+            var appTypeString = filename.Split('.')[0];
 
             const string appUrlFileExtension = "_app";
             const string hashUrlFileExtension = "_app.md5";
@@ -102,7 +110,7 @@ namespace Multiconfig
             byte[] file;
             byte[] hash;
 
-            if ((file = DownloadFileFTP(appTypeString +"/"+ appTypeString + appUrlFileExtension + filename.Substring(filename.IndexOf('.')))) == null)
+            if ((file = DownloadFileFTP(appTypeString +"/"+ appTypeString + appUrlFileExtension + Path.GetExtension(filename))) == null)
                 return null;
 
             if ((hash = DownloadFileFTP(appTypeString + "/" + appTypeString + hashUrlFileExtension)) == null)
@@ -202,11 +210,12 @@ namespace Multiconfig
                     string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IPRo\\fw";
                     if (!Directory.Exists(path))
                         Directory.CreateDirectory(path);
-                    filename = path + "\\" + fw.Substring(0, fw.IndexOf('.')) + "_FW." + fwvero + fw.Substring(fw.IndexOf('.'));
-                    FileStream F = new FileStream(filename, FileMode.Create, FileAccess.Write);
-                    F.Write(file, 0, file.Length);
-                    F.Flush();
-                    F.Close();
+                    filename = path + "\\" + fw.Split('.')[0] + "_FW." + fwvero + Path.GetExtension(fw);
+                    using (FileStream F = new FileStream(filename, FileMode.Create, FileAccess.Write))
+                    {
+                        F.Write(file, 0, file.Length);
+                        F.Flush();
+                    }
                     return true;
                 }
                 else

@@ -356,9 +356,16 @@ namespace Multiconfig
 
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                if(Save(sfd.FileName))
-                    MessageBox.Show(this, "Журнал сохранен успешно");
-
+                // A file that cannot be written (held open, no rights) is reported, not thrown.
+                try
+                {
+                    if(Save(sfd.FileName))
+                        MessageBox.Show(this, "Журнал сохранен успешно");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, "Сохранение закончилось неудачно\r\n" + ex.Message);
+                }
             }
             
         }

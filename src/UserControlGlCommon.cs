@@ -15,6 +15,7 @@ namespace Multiconfig
             this.Dock = DockStyle.Top;
 
             ToolTip tt = new ToolTip();
+            this.Disposed += delegate { tt.Dispose(); };
             tt.AutoPopDelay = 5000;
             tt.InitialDelay = 1000;
             tt.ReshowDelay = 500;
@@ -78,6 +79,12 @@ namespace Multiconfig
                 if (param != null)
                     checkBoxNotifyPwr.Checked = param[0] != 0;
 
+                // The flag goes first, as in SetXml, so that the device's zone replaces the PC's
+                // zone that its handler shows.
+                param = dev.GetParameter(Device.ParameterGroup.Monitoring, 0, 0, 15);
+                if (param != null)
+                    checkBoxUseGsmTimezone.Checked = (param[0] == 1);
+
                 param = dev.GetParameter(Device.ParameterGroup.Monitoring, 0, 0, 14);
                 if (param != null)
                 {
@@ -88,10 +95,6 @@ namespace Multiconfig
                     sbyte[] tz2 = Array.ConvertAll(tz, delegate(byte b) { return (sbyte)b; });
                     comboBoxTimezone.SelectedIndex = 12 - tz2[0] / 4;
                 }
-                        
-                param = dev.GetParameter(Device.ParameterGroup.Monitoring, 0, 0, 15);
-                if (param != null)
-                    checkBoxUseGsmTimezone.Checked = (param[0] == 1);
             }
             catch (Exception e)
             {
@@ -189,7 +192,7 @@ namespace Multiconfig
                 // The list runs from +12 at index 0 down to -12 at index 24, so the offset is
                 // subtracted from 12; UTC+3 selects index 9. The hour division truncates, so a
                 // half-hour zone is rounded toward zero.
-                comboBoxTimezone.SelectedIndex = 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60);
+                comboBoxTimezone.SelectedIndex = Math.Max(0, 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60));
             }
             else
             {
@@ -201,7 +204,7 @@ namespace Multiconfig
         {
             if (checkBoxUseGsmTimezone.Checked)
             {
-                comboBoxTimezone.SelectedIndex = 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60);
+                comboBoxTimezone.SelectedIndex = Math.Max(0, 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60));
                 comboBoxTimezone.Enabled = false;
             }
             else

@@ -327,6 +327,7 @@ namespace Multiconfig
                 for (int i = 0; i < totalRemotes; i++)
                 {
                     string code = null;
+                    comment = "";
                     // Newer firmware returns a 7-byte slot: a 4-byte code, one spare byte, and a
                     // 16-bit numeric note at offset 5. Older firmware splits the code (102) and
                     // the note (101).
@@ -495,7 +496,7 @@ namespace Multiconfig
                     buf.AddRange(BitConverter.GetBytes(useTextComment ? (ushort)0 : ushort.Parse(comment)));
                     if (!dev.SetParameter(IproDevice.Device.ParameterGroup.Operations, (byte)(i % 256), (byte)(i / 256), 6, buf.ToArray()))
                         // Не получилось? Старая прошивка! Передаем все параметры по отдельности
-                        if (i < dataGridView1.Rows.Count)
+                        // (и пустые ячейки после списка, чтобы удалённые пульты стёрлись)
                         {
                             if (useTextComment)
                             {
@@ -512,7 +513,7 @@ namespace Multiconfig
                             }
                             // The spare byte stays, so parameter 102 gets the 4 code bytes plus
                             // one zero byte.
-                            buf.RemoveRange(4, 2);
+                            buf.RemoveRange(5, 2);
                             dev.SetParameter(IproDevice.Device.ParameterGroup.Operations, (byte)(i % 256), (byte)(i / 256), 102, buf.ToArray());
                         }
                 }
@@ -775,6 +776,9 @@ namespace Multiconfig
 
         private void buttonRead_Click(object sender, EventArgs e)
         {
+            // The code shown is released before the box is emptied, as in Set.
+            if (textBoxCode.Text != "")
+                Globals.RfCodes.Remove(textBoxCode.Text.Substring(0, 7));
             textBoxCode.Text = "";
             labelType.Text = "";
 
@@ -840,7 +844,8 @@ namespace Multiconfig
             {
                 used -= 1;
             }
-            progressBar1.Value = used;
+            // An imported list may hold more than the device does; the label tells it, the bar stays full.
+            progressBar1.Value = Math.Min(used, progressBar1.Maximum);
             labelCount.Text = "Используется " + used.ToString() + " из " + totalRemotes.ToString() + " пультов";
         }
 
@@ -1050,8 +1055,9 @@ namespace Multiconfig
                             if (Words.Length >= 2)
                             {
                                 comment = Words[1].Trim();
-                                if (comment.Length > 4)
-                                    comment = comment.Remove(4);
+                                // Numeric notes take 4 characters, text notes 24, as in the grid.
+                                if (comment.Length > (useTextComment ? 24 : 4))
+                                    comment = comment.Remove(useTextComment ? 24 : 4);
                                 // In numeric mode any note that is not all digits is dropped, and
                                 // the rest are padded to four digits.
                                 if (!useTextComment && !Regex.IsMatch(comment, @"^[0-9]+$"))
@@ -1066,7 +1072,7 @@ namespace Multiconfig
                             {
                                 if (dataGridView1.Rows[j].Cells[0].Value != null && dataGridView1.Rows[j].Cells[0].Value.ToString() == code)
                                 {
-                                    dataGridView1.Rows.RemoveAt(j);
+                                    dataGridView1.Rows.RemoveAt(j--);
                                 }
                             }
 

@@ -37,6 +37,7 @@ namespace Multiconfig
             
             //ToolTip инициализируем после InitializeComponent() с поправкой регулировки времени
             ToolTip ttLocal = new ToolTip();
+            this.Disposed += delegate { ttLocal.Dispose(); tt.Dispose(); };
             ttLocal.AutoPopDelay = 5000;
             ttLocal.InitialDelay = 1000;
             ttLocal.ReshowDelay = 500;
@@ -195,6 +196,7 @@ namespace Multiconfig
                 {
                     String phone = null;
                     UInt32 id = 0; int tip = 0;
+                    comment = "";
                     //Номер телефона + идентификатор (для новых приборов)
                     if ((buff = dev.GetParameter(Device.ParameterGroup.UserExt, (byte)(i % 256), (byte)(i / 256), 1)) != null)
                     {
@@ -335,8 +337,8 @@ namespace Multiconfig
                     lstWrite.Add((byte)0x00); //Конец строки
 
                     //Идентификатор + номер телефона для новых приборов. Если успешно прошло, то продолжаем дальше
-                    if (!dev.SetParameter(Device.ParameterGroup.UserExt, (byte)(i % 256), (byte)(i / 256), 1, lstWrite.ToArray())
-                        && i < this.dataGridView1.Rows.Count)
+                    //(и пустые ячейки после списка, чтобы удалённые номера стёрлись)
+                    if (!dev.SetParameter(Device.ParameterGroup.UserExt, (byte)(i % 256), (byte)(i / 256), 1, lstWrite.ToArray()))
                     {
                         if (this.useTextComment)
                         {
@@ -406,9 +408,9 @@ namespace Multiconfig
                 phone = phone == null ? "" : phone;
                 string comment = (string)this.dataGridView1.Rows[i].Cells[1].Value;
                 comment = comment == null ? "" : comment;
-                // Rows lacking either a phone or an id are left out. Their N numbers are skipped,
-                // so the user-N numbering can have gaps.
-                if (phone != "" && comment != "")
+                // Rows lacking a phone, or an id in code mode, are left out. Their N numbers are
+                // skipped, so the user-N numbering can have gaps.
+                if (phone != "" && (comment != "" || this.useTextComment))
                 {
                     writer.WriteStartElement("section");
                     // N is the 1-based grid row position, not a running count of saved users.
@@ -532,7 +534,8 @@ namespace Multiconfig
                     (dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[1].Value == null || dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[1].Value == "")) 
                     usedCount--;
             }
-            progressBar1.Value = usedCount;
+            //Импортированный список может быть больше памяти прибора: это видно по надписи
+            progressBar1.Value = Math.Min(usedCount, progressBar1.Maximum);
             labelUserCapacity.Text = "Используется " + usedCount.ToString() + " из " + this.totalUsers.ToString() + " номеров";
         }
         private void buttonUserDeleteAll_Click(object sender, EventArgs e)
@@ -585,10 +588,11 @@ namespace Multiconfig
                             if (str.Length >= 2)
                             {
                                 id =  str[1].Trim();
-                                // The id is cut to four characters to match the column's input
-                                // limit. In code mode, ids that are not numeric become empty, and
-                                // numeric ones are padded, for example "12" becomes "0012".
-                                if (id.Length > 4) id = id.Remove(4);
+                                // The id is cut to the column's input limit: four characters, or
+                                // 24 for text comments. In code mode, ids that are not numeric
+                                // become empty, and numeric ones are padded, for example "12"
+                                // becomes "0012".
+                                if (id.Length > (this.useTextComment ? 24 : 4)) id = id.Remove(this.useTextComment ? 24 : 4);
                                 if (this.useTextComment == false && !System.Text.RegularExpressions.Regex.IsMatch(id, "^[0-9]+$")) id = "";
                                 if (this.useTextComment == false && id != "")
                                 {
@@ -680,7 +684,9 @@ namespace Multiconfig
                     string str = (String)dataGridView1.Rows[i].Cells[0].Value;
                     if (str != null && str != "" && (String)dataGridView1.Rows[e.RowIndex].Cells[0].Value == str)
                     {
-                        int pos_sel = i;
+                        // The row that already held the number moves up by one when the removed
+                        // row comes before it.
+                        int pos_sel = i > e.RowIndex ? i - 1 : i;
                         // The grid cannot change rows while it is raising validation events, so
                         // the duplicate is removed after the event returns.
                         this.BeginInvoke((MethodInvoker)(
@@ -696,8 +702,7 @@ namespace Multiconfig
                                         else dataGridView1.Rows.RemoveAt(e.RowIndex);
                                         dataGridView1.ClearSelection();
                                         // The selection moves to the row that already held the
-                                        // number. pos_sel is taken before the removal, so it
-                                        // shifts by one when the removed row came earlier.
+                                        // number.
                                         dataGridView1.Rows[pos_sel].Selected = true;
                                         dataGridView1.CurrentCell = dataGridView1.Rows[pos_sel].Cells[0];
                                     }

@@ -60,6 +60,7 @@ namespace Multiconfig
                 ReshowDelay = 500,
                 ShowAlways = true
             };
+            this.Disposed += delegate { tt.Dispose(); };
 
             tt.SetToolTip(this.checkBoxSoundArm, "Использовать Сирену для сигнала постановки/снятия с охраны");
         }
@@ -152,6 +153,10 @@ namespace Multiconfig
                 if ((res = dev.GetParameter(Device.ParameterGroup.common, 0x00, 0x00, 4)) != null)
                     checkBoxSoundArm.Checked = (res[0] == 1);
 
+                // часовой пояс используется от провайдера
+                if ((res = dev.GetParameter(Device.ParameterGroup.system, 0x00, 0x00, 15)) != null)
+                    checkBoxGsmTimezone.Checked = (res[0] == 1);
+
                 // часовой пояс - значение
                 if ((res = dev.GetParameter(Device.ParameterGroup.system, 0x00, 0x00, 14)) != null)
                 {
@@ -166,10 +171,6 @@ namespace Multiconfig
                     // parameters are not read.
                     comboBoxTimezone.SelectedIndex = 12 - sArr[0] / 4;
                 }
-
-                // часовой пояс используется от провайдера
-                if ((res = dev.GetParameter(Device.ParameterGroup.system, 0x00, 0x00, 15)) != null)
-                    checkBoxGsmTimezone.Checked = (res[0] == 1);
 
                 // яркость светодиода
                 if ((res = dev.GetParameter(Device.ParameterGroup.system, 0x00, 0x00, 17)) != null)
@@ -382,8 +383,8 @@ namespace Multiconfig
             {
                 // Uses this computer's current offset as a placeholder for the zone the GSM
                 // network will give. Whole hours only: +5:30 becomes 5, index 7. An offset above
-                // +12 gives a negative index and throws.
-                comboBoxTimezone.SelectedIndex = 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60);
+                // +12 (+13, +14) shows as +12, the first item.
+                comboBoxTimezone.SelectedIndex = Math.Max(0, 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60));
                 comboBoxTimezone.Enabled = false;
             }
             else

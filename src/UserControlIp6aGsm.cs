@@ -296,7 +296,9 @@ namespace Multiconfig
 					else labelRssi.Text = "нет информации";
 				}
 				catch
-				{ }
+				{
+					labelRssi.Text = "нет информации";
+				}
 				finally
 				{
 					try

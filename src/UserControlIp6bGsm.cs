@@ -494,14 +494,15 @@ namespace Multiconfig
                 try
                 {
                     byte[] data = null;
-                    // Errors from opening or reading are swallowed, so the label keeps its
-                    // previous text on failure.
+                    // Errors from opening or reading show "нет информации" instead of the
+                    // previous reading.
                     dev.Open();
                     if ((data = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, 0, 2)) != null)
                         labelRssi.Text = data != null ? data[0].ToString() + '%' : "нет информации";
                 }
                 catch
                 {
+                    labelRssi.Text = "нет информации";
                 }
                 finally
                 {

@@ -519,6 +519,7 @@ namespace Multiconfig
             if (dev == 0)
             {
                 comboBoxOut.SelectedIndex = 0;
+                OutputHeatReadout = null;
             }
             else
             {
@@ -557,6 +558,7 @@ namespace Multiconfig
             if (dev == 0)
             {
                 comboBoxPumpOut.SelectedIndex = 0;
+                OutputPumpReadout = null;
             }
             else
             {

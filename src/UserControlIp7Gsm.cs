@@ -548,6 +548,9 @@ namespace Multiconfig
 				((RadioButton)Controls["groupBoxSim" + i.ToString()].
 					   			  Controls["groupBoxNetwork" + i.ToString()].
 				 				  Controls["radioButtonNetworkManual" + i.ToString()]).Checked = (xml.ReadParam(node, "PLMNen") == "1");
+				((RadioButton)Controls["groupBoxSim" + i.ToString()].
+					   			  Controls["groupBoxNetwork" + i.ToString()].
+				 				  Controls["radioButtonNetworkAuto" + i.ToString()]).Checked = (xml.ReadParam(node, "PLMNen") != "1");
 			}
 		}
 
@@ -575,6 +578,7 @@ namespace Multiconfig
 			}
 			catch 
 			{
+				labelRssi.Text = "нет информации";
 			}
 			finally
 			{

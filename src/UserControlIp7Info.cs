@@ -84,6 +84,7 @@ namespace Multiconfig
             textBoxHw.Text = "";
             textBoxFw.Text = "";
             textBoxDateTime.Text = "";
+            textBoxTemperature.Text = "";
             textBoxIMEI.Text = "";
             textBoxImsi1.Text = "";
             textBoxImsi2.Text = "";

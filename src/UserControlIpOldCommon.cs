@@ -29,8 +29,9 @@ namespace Multiconfig
 		public UserControlIpOldCommon()
 		{
 			InitializeComponent();
-			// The tooltip is not added to components, so Dispose does not release it.
+			// The tooltip is not added to components, so it is released when the control is.
 			var MyTip = new System.Windows.Forms.ToolTip();
+			this.Disposed += delegate { MyTip.Dispose(); };
 			MyTip.AutoPopDelay = 5000;
 			MyTip.InitialDelay = 1000;
 			MyTip.ReshowDelay = 500;

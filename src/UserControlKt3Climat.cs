@@ -163,10 +163,11 @@ namespace Multiconfig
                         dev.SetParameter(Device.ParameterGroup.PID, 0, 1, 11, buf.ToArray());
                     }
 
-                    buf = new List<byte>() { 0, 0, 0 };
+                    // Pump control is the block {0, OutWrCount, 0} that Read recognises.
+                    buf = new List<byte>() { 0, (byte)(checkBoxPumpControl.Checked ? dev.OutWrCount : 0), 0 };
                     if (!dev.SetParameter(Device.ParameterGroup.PID, 0, 1, 12, buf.ToArray()))
                     {
-                        dev.SetParameter(Device.ParameterGroup.PID, 0, 1, 24, new byte[] { 0 });
+                        dev.SetParameter(Device.ParameterGroup.PID, 0, 1, 24, new byte[] { buf[1] });
                         dev.SetParameter(Device.ParameterGroup.PID, 0, 1, 25, new byte[] { 0 });
                     }
                 }

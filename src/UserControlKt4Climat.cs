@@ -892,6 +892,7 @@ namespace Multiconfig
             if (OutDevice == 0)
             {
                 comboBoxOutHeat.SelectedIndex = 0;
+                OutputHeatReadout = null;
             }
             else
             {
@@ -917,6 +918,7 @@ namespace Multiconfig
                 if (OutDevice == 0)
                 {
                     comboBoxOutCold.SelectedIndex = 0;
+                    OutputColdReadout = null;
                 }
                 else
                 {
@@ -943,6 +945,7 @@ namespace Multiconfig
             if (OutDevice == 0)
             {
                 comboBoxPumpOut.SelectedIndex = 0;
+                OutputPumpReadout = null;
             }
             else
             {
@@ -1015,14 +1018,15 @@ namespace Multiconfig
         private void comboBoxMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is "unused". Index 1 is relay, where panelRelay selects the outputs. Higher
-            // indices are bus modes, where the relay outputs are cleared and the rest of the
-            // settings stay available.
+            // indices are bus modes, where the relay outputs (and what Write sends for them) are
+            // cleared and the rest of the settings stay available.
             if (comboBoxMode.SelectedIndex == 0)
             {
                 panelControl.Enabled = false;
                 comboBoxOutHeat.SelectedIndex = 0;
                 comboBoxOutCold.SelectedIndex = 0;
                 comboBoxPumpOut.SelectedIndex = 0;
+                OutputHeatReadout = OutputColdReadout = OutputPumpReadout = null;
             }
             else
             {
@@ -1041,6 +1045,7 @@ namespace Multiconfig
                     panelRelay.Enabled = false;
                     comboBoxOutHeat.SelectedIndex = 0;
                     comboBoxOutCold.SelectedIndex = 0;
+                    OutputHeatReadout = OutputColdReadout = null;
                 }
             }
             // The bus group is chosen by mode id, not by position, so the same code serves every

@@ -17,6 +17,7 @@ namespace Multiconfig
 			this.Dock = DockStyle.Top;
 			// Подсказки в нижней строке при наведении мыши на кнопки и поля действий
 			System.Windows.Forms.ToolTip tt = new System.Windows.Forms.ToolTip();
+			this.Disposed += delegate { tt.Dispose(); };
 			tt.AutoPopDelay = 5000;
 			tt.InitialDelay = 1000;
 			tt.ReshowDelay = 500;
@@ -125,6 +126,12 @@ namespace Multiconfig
 				{ // 0 - нет уведомления, 31 - уведомлять (информация об ошибках)
 					checkBoxErr.Checked = (val[0] != 0);
 				}
+				// This flag is read before the offset, as in SetXml: its CheckedChanged handler
+				// shows the PC's own offset, and the device's offset then replaces it.
+				if ((val = dev.GetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 15)) != null)
+				{ // 0 - время устанавливается вручную в часы (#5021), 1 - автоматическая синхронизация времени с таймсервером
+					checkBoxUseGsmTimezone.Checked = (val[0] == 1);
+				}
 				if ((val = dev.GetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 14)) != null)
 				{ // часовой пояс (1 значение == 15 минут)
 					sbyte[] sb = Array.ConvertAll(new byte[] { val[0] }, ct);
@@ -134,12 +141,6 @@ namespace Multiconfig
 					// 15 ("-3"). The division truncates toward zero, so 22 steps (5.5 h) shows as
 					// +5.
 					comboBoxTimezone.SelectedIndex = 12 - sb[0] / 4;
-				}
-				// This flag is read after the offset. When it comes back as 1, the CheckedChanged
-				// handler overwrites the device's offset with the PC's own offset.
-				if ((val = dev.GetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 15)) != null)
-				{ // 0 - время устанавливается вручную в часы (#5021), 1 - автоматическая синхронизация времени с таймсервером
-					checkBoxUseGsmTimezone.Checked = (val[0] == 1);
 				}
 				if ((val = dev.GetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 17)) != null)
 				{ // яркость светодиода
@@ -303,7 +304,7 @@ namespace Multiconfig
 			{
 				// The PC's current UTC offset is converted to whole hours, truncated. A +5:30 zone
 				// shows as +5.
-				comboBoxTimezone.SelectedIndex = 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60);
+				comboBoxTimezone.SelectedIndex = Math.Max(0, 12 - (int)(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes / 60));
 				// While the flag is on, the zone cannot be picked by hand.
 				comboBoxTimezone.Enabled = false;
 			}

@@ -354,6 +354,7 @@ namespace Multiconfig
                 if (devAdr == 0)
                 {
                     (groupBoxOutputs.Controls["comboBoxOut" + i.ToString()] as ComboBox).SelectedIndex = 0;
+                    OutputSelected[i - 1] = null;
                 }
                 else
                 {

@@ -276,12 +276,10 @@ namespace Multiconfig
             textBoxBalance.Text = xml.ReadParam(node, "balance");
             textBoxMyPhone.Text = xml.ReadParam(node, "myphone");
             // The PLMN text is set before the mode so the manual/automatic radio state decides
-            // visibility last; only "1" selects manual, any other value leaves the current radio
-            // state.
+            // visibility last; only "1" selects manual, any other value selects automatic.
             maskedTextBoxPLMN.Text = xml.ReadParam(node, "PLMN");
-            // Unchecking manual does not check automatic here, so a file saved with "0" keeps
-            // whichever radio button was already selected.
             radioButtonNetworkManual.Checked = (xml.ReadParam(node, "PLMNen") == "1");
+            radioButtonNetworkAuto.Checked = !radioButtonNetworkManual.Checked;
         }
 
         public List<ClassOutputs> GetOutputs()
@@ -396,6 +394,7 @@ namespace Multiconfig
                 }
                 catch
                 {
+                    labelRssi.Text = "нет информации";
                 }
                 finally
                 {

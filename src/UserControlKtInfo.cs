@@ -191,10 +191,12 @@ namespace Multiconfig {
 				dev.SetParameter(Device.ParameterGroup.Device, 0, 0, 20, b.ToArray());
 
 				// Sent even when the box stayed read-only, so a plain Write resends the number
-				// that Read showed.
-				b = new List<Byte>(System.Text.Encoding.GetEncoding(1251).GetBytes(textBoxSimNum.Text.Trim().TrimStart('+')));
-				b.Add(0);
-				dev.SetParameter(Device.ParameterGroup.ModemGsm, 0, 1, 7, b.ToArray());
+				// that Read showed; a locked empty box (nothing read) leaves the device's number.
+				if (textBoxSimNum.Text.Trim() != "" || !textBoxSimNum.ReadOnly) {
+					b = new List<Byte>(System.Text.Encoding.GetEncoding(1251).GetBytes(textBoxSimNum.Text.Trim().TrimStart('+')));
+					b.Add(0);
+					dev.SetParameter(Device.ParameterGroup.ModemGsm, 0, 1, 7, b.ToArray());
+				}
 			}
 			catch (Exception ex) {
 				MessageBox.Show(strWrite + " закончилась неудачно\r\n" + ex.Message);

@@ -18,6 +18,7 @@ namespace Multiconfig
             // Delays are in milliseconds. ShowAlways shows the tips even when the form is not
             // active.
             ToolTip tl = new ToolTip();
+            this.Disposed += delegate { tl.Dispose(); };
             tl.AutoPopDelay = 5000;
             tl.InitialDelay = 1000;
             tl.ReshowDelay = 500;

@@ -145,11 +145,12 @@ namespace Multiconfig
                 }
                 catch
                 {
+                    labelRssi.Text = "нет информации";
                 }
                 finally
                 {
-                    // A failing Close is ignored so UnlockControl is still reached. Any error
-                    // during the query leaves the label unchanged.
+                    // A failing Close is ignored so UnlockControl is still reached. An error
+                    // during the query shows "нет информации".
                     try
                     {
                         dev.Close();

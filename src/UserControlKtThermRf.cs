@@ -226,7 +226,7 @@ namespace Multiconfig
                         else if (value == -1000f)
                             labelValue.Text = "Датчик не подключен";
                         else
-                            labelValue.Text = "Текущее значение: " + value.ToString("+0.0") + "°C";
+                            labelValue.Text = "Текущее значение: " + value.ToString("+0.0;-0.0") + "°C";
                         labelValue.Visible = true;
                         // Repaints at once so the reading shows while the rest of the read is
                         // still running.
@@ -342,12 +342,13 @@ namespace Multiconfig
             // The notifications value must hold at least five '0'/'1' characters in GetXml order,
             // or indexing throws.
             string fNotify = xml.ReadParam(sectionNode, "notifications");
+            // The master box goes first: its handler copies its state to the five boxes.
+            checkBoxNotify.Checked = (fNotify == "11111" ? true : false);
             checkBoxNotify1.Checked = (fNotify[0] == '1' ? true : false);
             checkBoxNotify2.Checked = (fNotify[1] == '1' ? true : false);
             checkBoxNotify3.Checked = (fNotify[2] == '1' ? true : false);
             checkBoxNotify4.Checked = (fNotify[3] == '1' ? true : false);
             checkBoxNotify5.Checked = (fNotify[4] == '1' ? true : false);
-            checkBoxNotify.Checked = (fNotify == "11111" ? true : false);
 
             // Commas are turned into dots and parsed with the invariant culture, so files written
             // under a comma-decimal locale still load.

@@ -34,6 +34,7 @@ namespace Multiconfig
 			this.comboBoxSensorType.PerformLayout();
 			this.comboBoxModel.DrawMode = DrawMode.OwnerDrawFixed;
 			this.toolTip1 = new ToolTip();
+			this.Disposed += delegate { this.toolTip1.Dispose(); };
 			this.toolTip1.BackColor = Color.White;
 			this.toolTip1.OwnerDraw = true;
 			this.toolTip1.Popup += this.tipButtons_Popup;
@@ -216,11 +217,12 @@ namespace Multiconfig
 			this.checkBoxActivate.Checked = (xml.ReadParam(sectionNode, "enabled") == "1");
 			this.textBoxMsg.Text = xml.ReadParam(sectionNode, "messageAlarm");
 			this.checkBoxNotify.Checked = (xml.ReadParam(sectionNode, "notifications") == "1");
+			// The model is set first: its SelectedIndexChanged handler resets the type of a
+			// generic model, and the file's sensorType then replaces it. A fixed model's type
+			// is saved locked, so it comes back the same.
+			this.comboBoxModel.SelectedIndex = this.GetSensorIndex(int.Parse(xml.ReadParam(sectionNode, "sensorModel")));
 			int num = int.Parse(xml.ReadParam(sectionNode, "sensorType"));
 			this.comboBoxSensorType.SelectedIndex = ((num == 7) ? 2 : num);
-			// As in Read, the model is set last so that its SelectedIndexChanged handler can
-			// override the sensorType that was just loaded.
-			this.comboBoxModel.SelectedIndex = this.GetSensorIndex(int.Parse(xml.ReadParam(sectionNode, "sensorModel")));
 		}
 
 		private void checkBoxActivate_CheckedChanged(object sender, EventArgs e)
@@ -279,6 +281,9 @@ namespace Multiconfig
 				e.Graphics.FillRectangle(Brushes.White, rect3);
 				e.Graphics.DrawString(fromName.Description, e.Font, Brushes.Green, rect3, stringFormat);
 			}
+			// The resource manager gives a new picture on every call.
+			if (image != null)
+				image.Dispose();
 		}
 
 		private void comboBoxModel_DrawItem(object sender, DrawItemEventArgs e)

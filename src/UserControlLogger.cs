@@ -132,9 +132,9 @@ namespace Multiconfig
                 
                 for (int i = 0; i < max; i++)
                 {
-                    // The percent is i / 10, so it only reaches 100 when the journal holds about
-                    // 1000 records; with 1000 records, record 500 shows 50%.
-                    Globals.form.UpdateStatus("Загрузка журнала " + (i / 10).ToString() + "%", i / 10);
+                    // The percent is counted from the number of records; with 1000 records,
+                    // record 500 shows 50%.
+                    Globals.form.UpdateStatus("Загрузка журнала " + (i * 100 / max).ToString() + "%", i * 100 / max);
                     data = new List<byte>();
                     // The record index is sent as a 4-byte little-endian int, the same width max
                     // was read with.
@@ -510,7 +510,15 @@ namespace Multiconfig
             saveFileDialog1.Filter = "*.csv|*.csv";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                if (Save(saveFileDialog1.FileName)) MessageBox.Show(this, "Журнал сохранен успешно");
+                // A file that cannot be written (held open, no rights) is reported, not thrown.
+                try
+                {
+                    if (Save(saveFileDialog1.FileName)) MessageBox.Show(this, "Журнал сохранен успешно");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, "Сохранение закончилось неудачно\r\n" + ex.Message);
+                }
             }
         }
 

@@ -175,9 +175,8 @@ namespace Multiconfig
                 // Порт 1
                 n = textBoxSurPort1.Text == "" ? 0 : int.Parse(textBoxSurPort1.Text.Trim());
                 // Same two-byte low-first layout as the interval. The five-digit field allows up
-                // to 99999, and anything above 65535 loses its high bits here, so 70000 arrives as
-                // 4464.
-                param = new List<byte>(new byte[] { (byte)n, (byte)(n >> 8) });
+                // to 99999; a port above 65535 fails the write instead of losing its high bits.
+                param = new List<byte>(BitConverter.GetBytes(checked((ushort)n)));
                 dev.SetParameter(Device.ParameterGroup.ScConnect, 0x01, 0x03, 0x01, param.ToArray());
             }
             catch (Exception ex)

@@ -266,17 +266,17 @@ namespace Multiconfig
 
         private void Port_DataReceivedTerminal(object sender, SerialDataReceivedEventArgs e)
         {
-            // Invoked on a serial-port worker thread, not the UI thread, so the AppendText call
-            // touches the text box from off its owning thread.
+            // Invoked on a serial-port worker thread, not the UI thread, so the text is appended
+            // on the text box's own thread.
             byte[] buff = new byte[dev.Port.BytesToRead];
             if (buff.Length > 0)
             {
-                // Reads exactly the number of bytes counted into the buffer; bytes that arrive
+                // Reads at most the number of bytes counted into the buffer; bytes that arrive
                 // after the count are picked up by the next event.
-                dev.Port.Read(buff, 0, buff.Length);
+                int read = dev.Port.Read(buff, 0, buff.Length);
                 // Decoded with code page 1251; a multi-byte sequence split across two events would
                 // decode separately in each half.
-                textBox1.AppendText(Encoding.GetEncoding(1251).GetString(buff));
+                textBox1.BeginInvoke(new Action<string>(textBox1.AppendText), Encoding.GetEncoding(1251).GetString(buff, 0, read));
             }
         }
 

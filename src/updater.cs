@@ -133,10 +133,13 @@ namespace Multiconfig
                             }
                         }
                         if (!dev.Port.IsOpen)
-                            new Exception("Не удалось перезагрузить устройство");
+                            throw new Exception("Не удалось перезагрузить устройство");
                     }
                 }
-                catch { }
+                catch
+                {
+                    result = false;
+                }
 
                 if (result)
                 {
@@ -260,7 +263,8 @@ namespace Multiconfig
                     cmd[3] = (byte)(i >> 8);
                     cmd[4] = (byte)(i >> 16);
                     cmd[5] = (byte)(i >> 24);
-                    Array.Copy(information, i, cmd, 6, 32);
+                    // The last block of a file that is not whole blocks is padded with zeros.
+                    Array.Copy(information, i, cmd, 6, Math.Min(32, information.Length - i));
 
                     prog = i * 100 / information.Length;
                     Globals.form.UpdateProgress(prog);
@@ -326,7 +330,7 @@ namespace Multiconfig
                         resp[1] == (byte)Command.CMD_READ && resp[6] == 0)
                     {
                         byte[] mini_buf = new byte[32];
-                        Array.Copy(information, i, mini_buf, 0, mini_buf.Length);
+                        Array.Copy(information, i, mini_buf, 0, Math.Min(mini_buf.Length, information.Length - i));
                         for (int j = 0; j < mini_buf.Length; ++j)
                         {
                             if (resp[7 + j] != mini_buf[j])

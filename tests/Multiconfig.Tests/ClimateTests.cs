@@ -54,6 +54,29 @@ namespace Multiconfig.Tests
                 CommandTests.AssertRoundTrip(form, climat);
                 AssertSchedule(climat.Field<FormSheduleTemp>("Shedule"));
                 Assert.Equal(6, outHeat.SelectedIndex);
+
+                // A relay output chosen before a bus mode is not written with it.
+                Ui.Choose(climat.Field<ComboBox>("comboBoxMode"), 1);
+                Ui.Choose(outHeat, 2);
+                Ui.Choose(climat.Field<ComboBox>("comboBoxMode"), 3);
+                Assert.True(form.WriteDevice());
+                Assert.True(form.ReadDevice());
+                Assert.Equal(0, outHeat.SelectedIndex);
+            });
+        }
+
+        [Fact]
+        public void Kotelok3ClimateWithPumpControlRoundTrips()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Window("Котелок-3");
+                var climat = form.Module<UserControlKt3Climat>();
+                form.tabControl.SelectedTab = (TabPage)climat.Parent;
+                climat.Field<CheckBox>("checkBoxEn").Checked = true;
+                climat.Field<CheckBox>("checkBoxPumpControl").Checked = true;
+                CommandTests.AssertRoundTrip(form, climat);
+                Assert.True(climat.Field<CheckBox>("checkBoxPumpControl").Checked);
             });
         }
 

@@ -169,6 +169,29 @@ namespace Multiconfig.Tests
         }
 
         [Fact]
+        public void WhatOnlyTheBoardHoldsIsShownAndKept()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Window("Котелок-4");
+                var dev = new IproDevice.Device(form.comboBoxPort.Text);
+                dev.Open();
+                // The zone that the GSM network gave the board (-5 h), not the PC's.
+                dev.SetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 14, new byte[] { 0xEC });
+                dev.SetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 15, new byte[] { 1 });
+                // A SIM number without an IMSI: the window shows none.
+                dev.SetParameter(IproDevice.Device.ParameterGroup.ModemGsm, 0, 1, 7, System.Text.Encoding.ASCII.GetBytes("79001234567\0"));
+                dev.Close();
+                Assert.True(form.ReadDevice());
+                Assert.Equal(17, form.Module<UserControlKtCommon>().Field<ComboBox>("comboBoxTimezone").SelectedIndex);
+                Assert.True(form.WriteDevice());
+                var board = IproDevice.SimulatedBoard.Get(form.comboBoxPort.Text);
+                Assert.Equal(new byte[] { 0xEC }, board.Peek(IproDevice.Device.ParameterGroup.Time, 0, 0, 14));
+                Assert.Equal("79001234567\0", System.Text.Encoding.ASCII.GetString(board.Peek(IproDevice.Device.ParameterGroup.ModemGsm, 0, 1, 7)));
+            });
+        }
+
+        [Fact]
         public void FailedOperationSaysSoAndLeavesTheWindowUsable()
         {
             Ui.Run(() =>

@@ -67,6 +67,15 @@ namespace Multiconfig.Tests
             return lines.Where(l => l.Trim(';') != "").ToArray();
         }
 
+        /// <summary>Сохранить журнал into a file that cannot be written is reported.</summary>
+        static void SaveWhereNoFileCanBeWritten(UserControl logger)
+        {
+            Ui.Messages.Clear();
+            Ui.ChooseFile("/proc/journal.csv");
+            logger.Field<Button>("buttonSave").PerformClick();
+            Assert.StartsWith("Сохранение закончилось неудачно", Assert.Single(Ui.Messages));
+        }
+
         static DataGridViewRow[] Rows(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
@@ -98,6 +107,7 @@ namespace Multiconfig.Tests
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("3;", lines[2]);
                 Assert.EndsWith(";", lines[2]);
+                SaveWhereNoFileCanBeWritten(logger);
 
                 Delete(logger);
                 Assert.Empty(Rows(ReadLog(form, logger)));
@@ -126,6 +136,7 @@ namespace Multiconfig.Tests
                 Assert.Equal(3, lines.Length);
                 Assert.Equal("Дата, время;Выход;Источник;Номер в списке;Значение источника;", lines[0]);
                 Assert.EndsWith("Иванов;", lines[2]);
+                SaveWhereNoFileCanBeWritten(logger);
 
                 Delete(logger);
                 Assert.Empty(Rows(ReadLog(form, logger)));

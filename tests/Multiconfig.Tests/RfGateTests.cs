@@ -105,10 +105,20 @@ namespace Multiconfig.Tests
                 board.Refuse(Device.ParameterGroup.Operations, 5);
                 board.Refuse(Device.ParameterGroup.Operations, 6);
                 remotes = older.Module<UserControlGtRemotes>();
-                remotes.Field<DataGridView>("dataGridView1").Rows.Add("AA-BB-CC-DD", "0007");
+                grid = remotes.Field<DataGridView>("dataGridView1");
+                grid.Rows.Add("55-66-77-88", "0009");
+                grid.Rows.Add("12-12-12-12", "0008");
+                grid.Rows.Add("AA-BB-CC-DD", "0007");
                 Ui.Choose(remotes.Field<ComboBox>("comboBoxOut3"), 1);
                 CommandTests.AssertRoundTrip(older, remotes);
                 Assert.Null(board.Peek(Device.ParameterGroup.Operations, 0, 0, 6));
+
+                // Remotes deleted from the list are erased from the board too.
+                grid.Rows.RemoveAt(0);
+                grid.Rows.RemoveAt(0);
+                Assert.True(older.WriteDevice());
+                Assert.True(older.ReadDevice());
+                Assert.Equal(new[] { "AA-BB-CC-DD;0007" }, Rows(grid));
             });
         }
 
@@ -152,6 +162,54 @@ namespace Multiconfig.Tests
                 Assert.Equal("0005", grid.Rows[9].Cells[1].Value);
                 Assert.Equal("", grid.Rows[10].Cells[1].Value);
                 Assert.Contains("Превышено количество пультов (10)", Assert.Single(Ui.Messages));
+            });
+        }
+
+        [Fact]
+        public void TextNotesOnAnOlderBoardAreKeptWholeAndADeletedPhoneIsErased()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Window("Шлагбаум");
+                var dev = new Device(form.comboBoxPort.Text);
+                dev.Open();
+                dev.SetParameter(Device.ParameterGroup.Memory, 0, 0, 33, System.BitConverter.GetBytes(512 * 1024));
+                // The board holds three phones.
+                dev.SetParameter(Device.ParameterGroup.UserExt, 0, 0, 2, new byte[] { 3, 0, 0, 0 });
+                dev.Close();
+                SimulatedBoard.Get(form.comboBoxPort.Text).Refuse(Device.ParameterGroup.UserExt, 1);
+                Assert.True(form.ReadDevice());
+                var users = form.Module<UserControlGtUsers>();
+                form.tabControl.SelectedTab = form.tabControl.TabPages["Пользователи"];
+                var grid = users.Field<DataGridView>("dataGridView1");
+                grid.Rows.Add("79001112233", "Офис");
+                grid.Rows.Add("79004445566", "Кв5");
+                grid.Rows.Add("79009990011", "Склад");
+                Assert.True(form.WriteDevice());
+                grid.Rows.RemoveAt(0);
+                grid.Rows.RemoveAt(0);
+                Assert.True(form.WriteDevice());
+                Assert.True(form.ReadDevice());
+                Assert.Equal(new[] { "79009990011;Склад" }, Rows(grid));
+
+                // A phone without a note is saved and opened.
+                grid.Rows.Add("79007778899", "");
+                string path = Path.GetTempFileName();
+                Assert.True(form.SaveFile(path));
+                CommandTests.ClearAll(form);
+                Assert.True(form.OpenFile(path));
+                Assert.Contains("79007778899;", Rows(grid));
+                File.Delete(path);
+
+                // An imported list may be longer than the board's, and its notes longer than four characters.
+                path = Path.Combine(Path.GetTempPath(), "users-import-test.csv");
+                form.tabControl.SelectedTab = form.tabControl.TabPages["Пользователи"];
+                File.WriteAllLines(path, new[] { "79000000001;Квартира 15, подъезд 2", "79000000002;Кв7" }, System.Text.Encoding.UTF8);
+                Ui.ChooseFile(path);
+                users.Field<Button>("buttonUserAddList").PerformClick();
+                Assert.Contains("79000000001;Квартира 15, подъезд 2", Rows(grid));
+                Assert.Equal("Используется 4 из 3 номеров", users.Field<Label>("labelUserCapacity").Text);
+                File.Delete(path);
             });
         }
 

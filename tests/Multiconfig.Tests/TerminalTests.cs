@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using IproDevice;
 using Xunit;
@@ -24,9 +25,36 @@ namespace Multiconfig.Tests
                 var terminal = OpenTerminal(form);
                 var log = terminal.Field<TextBox>("textBox1");
                 terminal.Field<RadioButton>("radioButtonDebug").Checked = true;
-                Assert.Contains("SET 2.0.0.10", log.Text);
+                Assert.True(Ui.WaitFor(() => log.Text.Contains("SET 2.0.0.10")));
                 terminal.Field<Button>("buttonGasCalibrate").PerformClick();
-                Assert.Contains("SET 2.0.0.32", log.Text);
+                Assert.True(Ui.WaitFor(() => log.Text.Contains("SET 2.0.0.32")));
+
+                // A serial port raises its data event on a thread of its own: the line is still
+                // added on the window's thread.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    string port = form.comboBoxPort.Text;
+                    Exception error = null;
+                    var reader = new Thread(() =>
+                    {
+                        try
+                        {
+                            var dev = new Device(port);
+                            dev.Open();
+                            dev.GetParameter(Device.ParameterGroup.Sensors, 0, 0, 7);
+                            dev.Close();
+                        }
+                        catch (Exception ex) { error = ex; }
+                    });
+                    reader.Start();
+                    Assert.True(Ui.WaitFor(() => !reader.IsAlive && log.Text.Contains("GET 20.0.0.7")));
+                    Assert.Null(error);
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
 
                 terminal.Field<Button>("buttonClear").PerformClick();
                 Assert.Equal("", log.Text);

@@ -69,16 +69,17 @@ namespace Multiconfig.Tests
         }
 
         [Fact]
-        public void FileOfNoWholeBlocksEndsInAFailureMessage()
+        public void FileOfNoWholeBlocksIsInstalledWithItsLastBlockPadded()
         {
             Ui.Run(() =>
             {
                 var form = Ui.Window("Котелок-4", UpdatePort());
                 string path = Path.GetTempFileName();
-                File.WriteAllBytes(path, Image(3, 2).Take(80).ToArray());
+                byte[] file = Image(3, 2).Take(80).ToArray();
+                File.WriteAllBytes(path, file);
                 form.UpdateFromFile(path);
-                Assert.Equal("Не удалось обновить прошивку", Finish(form));
-                Assert.True(form.buttonUpdateFile.Enabled);
+                Assert.Equal("Прошивка обновлена успешно", Finish(form));
+                Assert.Equal(file.Concat(new byte[16]), SimulatedBoard.Get(form.comboBoxPort.Text).Firmware);
                 File.Delete(path);
             });
         }
@@ -89,14 +90,14 @@ namespace Multiconfig.Tests
             readonly Process process;
             public readonly string Folder = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N"));
 
-            public FtpServer(string version, byte[] image, bool goodHash = true)
+            public FtpServer(string version, byte[] image, bool goodHash = true, string name = "Kotelok3", string extension = ".ipr")
             {
-                string family = Path.Combine(Folder, "firmware", "Kotelok3");
+                string family = Path.Combine(Folder, "firmware", name);
                 Directory.CreateDirectory(family);
-                File.WriteAllText(Path.Combine(family, "Kotelok3_ver.txt"), version);
-                File.WriteAllBytes(Path.Combine(family, "Kotelok3_app.ipr"), image);
+                File.WriteAllText(Path.Combine(family, name + "_ver.txt"), version);
+                File.WriteAllBytes(Path.Combine(family, name + "_app" + extension), image);
                 byte[] hash = MD5.Create().ComputeHash(goodHash ? image : new byte[1]);
-                File.WriteAllText(Path.Combine(family, "Kotelok3_app.md5"), BitConverter.ToString(hash).Replace("-", "").ToLower() + "  Kotelok3_app.ipr\n");
+                File.WriteAllText(Path.Combine(family, name + "_app.md5"), BitConverter.ToString(hash).Replace("-", "").ToLower() + "  " + name + "_app" + extension + "\n");
 
                 var listener = new TcpListener(IPAddress.Loopback, 0);
                 listener.Start();
@@ -135,6 +136,31 @@ namespace Multiconfig.Tests
                     Assert.Equal(image, File.ReadAllBytes(saved));
                     File.Delete(saved);
                     Assert.Equal(image, SimulatedBoard.Get(form.comboBoxPort.Text).Firmware);
+                }
+            });
+        }
+
+        [Fact]
+        public void FamilyNamedWithoutAnExtensionIsDownloadedAndOneNotOnTheServerHasNoUpdate()
+        {
+            Ui.Run(() =>
+            {
+                byte[] image = Image(4, 6);
+                using (new FtpServer("1.0.1", image, name: "gate2", extension: ""))
+                {
+                    var form = Ui.Window("Шлагбаум");
+                    var board = SimulatedBoard.Get(form.comboBoxPort.Text);
+                    board.TypeCode = 11;
+                    Ui.Answer = DialogResult.No;
+                    form.UpdateFromWeb();
+                    Assert.StartsWith("Найдено обновление с версии 1.0.0 до 1.0.1", Finish(form));
+                    string saved = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IPRo", "fw", "gate2_FW.1.0.1");
+                    Assert.Equal(image, File.ReadAllBytes(saved));
+                    File.Delete(saved);
+
+                    board.TypeCode = 6;
+                    form.UpdateFromWeb();
+                    Assert.Equal("Не найдено обновление для подключенного устройства", Finish(form));
                 }
             });
         }
