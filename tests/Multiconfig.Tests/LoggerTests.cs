@@ -44,8 +44,17 @@ namespace Multiconfig.Tests
         {
             form.tabControl.SelectedTab = form.tabControl.TabPages["Журнал"];
             Ui.Messages.Clear();
-            logger.Field<Button>("buttonRead").PerformClick();
-            Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Журнал считан успешно") && !form.Busy));
+            // The read runs on a worker thread: a control touched from it fails the read.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                logger.Field<Button>("buttonRead").PerformClick();
+                Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Журнал считан успешно") && !form.Busy));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
             return logger.Field<DataGridView>("dataGridView1");
         }
 
