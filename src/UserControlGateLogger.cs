@@ -384,7 +384,7 @@ namespace Multiconfig
             // Row headers show a 1-based row number, and rewriting is skipped when the header
             // already holds it, so repeated formatting calls do not keep changing the cell.
             DataGridViewRow dataGridViewRow = dataGridView1.Rows[row];
-            long num1 = (long)row;
+            long num1 = row;
             // Нумерация начинается с 1
             ++num1;
             long num2 = -1L;

@@ -1000,7 +1000,7 @@ namespace Multiconfig
                     System.IO.File.Delete(save.FileName);
 
                 List<string> Lines = new List<string>();
-                for (int i = 0; i < (int)dataGridView1.Rows.Count; i++)
+                for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
                     string code = dataGridView1.Rows[i].Cells[0].Value == null ? "" : ((string)dataGridView1.Rows[i].Cells[0].Value).Trim();
                     string comment = dataGridView1.Rows[i].Cells[1].Value == null ? "" : ((string)dataGridView1.Rows[i].Cells[1].Value).Trim();

@@ -154,15 +154,15 @@ namespace Multiconfig
                 {
                     // The saving mode is set before the access mode on purpose. Setting a non-zero
                     // access index disables the saving combo and resets it to 0.
-                    comboBoxSaving.SelectedIndex = (int)buff[1];
-                    comboBoxAccess.SelectedIndex = (int)buff[0];
+                    comboBoxSaving.SelectedIndex = buff[1];
+                    comboBoxAccess.SelectedIndex = buff[0];
                 }
                 else
                 {
                     if ((buff = dev.GetParameter(Device.ParameterGroup.UserExt, 0, 0, 12)) != null)
-                        comboBoxAccess.SelectedIndex = (int)buff[0];
+                        comboBoxAccess.SelectedIndex = buff[0];
                     if ((buff = dev.GetParameter(Device.ParameterGroup.UserExt, 0, 0, 13)) != null)
-                        comboBoxSaving.SelectedIndex = (int)buff[0];
+                        comboBoxSaving.SelectedIndex = buff[0];
                 }
 
                 //Компонент - телефоны для уведомления пользователей и удаленного управления
@@ -303,7 +303,7 @@ namespace Multiconfig
                     // The "+" is stripped and a NUL terminator is appended. This is the inverse of
                     // the "+" that Read adds.
                     lstWrite.AddRange(Encoding.GetEncoding(1251).GetBytes(this.groupBoxAdmin.Controls["textBoxAdmin" + i.ToString()].Text.Trim().Replace("+","")));
-                    lstWrite.Add((byte)0x00);
+                    lstWrite.Add(0x00);
                     dev.SetParameter(Device.ParameterGroup.UserExt, 0, (byte)i, 0, lstWrite.ToArray());
                     
                     //Сброс параметра для версии протокола 3
@@ -312,7 +312,7 @@ namespace Multiconfig
                 }
                 //Завершающая команда для версии протокола 3
                 if (dev.ProtocolVersion == Device.ProtocolType.IpRam3) 
-                    dev.SetParameter(Device.ParameterGroup.UserExt, 0, 0, (byte)0x0F, 1, new byte[] { 0x00 }, 7000);
+                    dev.SetParameter(Device.ParameterGroup.UserExt, 0, 0, 0x0F, 1, new byte[] { 0x00 }, 7000);
                 
                 //Компонент - телефоны пользователей
                 for (int i = 0; i < totalUsers; i++)
@@ -332,9 +332,9 @@ namespace Multiconfig
                     // a number from 0 to 65535.
                     lstWrite.AddRange(BitConverter.GetBytes(useTextComment ? (ushort)0 : UInt16.Parse(comment)));
                     // The type byte is always written as 0.
-                    lstWrite.Add((byte)0x00); //Тип
+                    lstWrite.Add(0x00); //Тип
                     lstWrite.AddRange(Encoding.GetEncoding(1251).GetBytes(phone.Trim().Replace("+", "")));
-                    lstWrite.Add((byte)0x00); //Конец строки
+                    lstWrite.Add(0x00); //Конец строки
 
                     //Идентификатор + номер телефона для новых приборов. Если успешно прошло, то продолжаем дальше
                     //(и пустые ячейки после списка, чтобы удалённые номера стёрлись)
@@ -345,7 +345,7 @@ namespace Multiconfig
                             //Комментарий для старых приборов с EEPROM больше 256кБ
                             List<byte> lstCmt = new List<byte>();
                             lstCmt.AddRange(Encoding.GetEncoding(1251).GetBytes(comment.Trim()));
-                            lstCmt.Add((byte)0x00); //Конец строки
+                            lstCmt.Add(0x00); //Конец строки
                             dev.SetParameter(Device.ParameterGroup.UserExt, (byte)(i % 256), (byte)(i / 256), 10, lstCmt.ToArray());
                         }
                         else

@@ -135,11 +135,11 @@ namespace Multiconfig
             {
                 // время ожидания снятия, сек
                 if ((res = dev.GetParameter(Device.ParameterGroup.common, 0x00, 0x00, 0)) != null)
-                    numericUpDownDelayArm.Value = (decimal)res[0];
+                    numericUpDownDelayArm.Value = res[0];
                 
                 // время задержки постановки при включении питания, сек
                 if ((res = dev.GetParameter(Device.ParameterGroup.common, 0x00, 0x00, 27)) != null)
-                    numericUpDownDelayPowerArm.Value = (decimal)res[0];
+                    numericUpDownDelayPowerArm.Value = res[0];
                 
                 // отправлять СМС о постановке/снятии
                 if ((res = dev.GetParameter(Device.ParameterGroup.common, 0x00, 0x00, 1)) != null)

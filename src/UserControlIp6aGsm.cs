@@ -92,12 +92,12 @@ namespace Multiconfig
 					// The volume byte goes straight into the control; a value above the control's
 					// Maximum of 10 makes the setter throw, and the catch turns that into a failed
 					// read.
-					numericUpDownMic.Value = (decimal)res[0];
+					numericUpDownMic.Value = res[0];
 				}
 
 				if ((res = dev.GetParameter(IproDevice.Device.ParameterGroup.gsm, 0, 0, 1)) != null)
 				{
-					numericUpDownSpeaker.Value = (decimal)res[0];
+					numericUpDownSpeaker.Value = res[0];
 				}
 
 				if ((res = dev.GetParameter(IproDevice.Device.ParameterGroup.gsm, 0, 0, 2)) != null)

@@ -119,7 +119,7 @@ namespace Multiconfig
 			    if ((response = dev.SendReceive(new byte[] { 0x02, 0x00, 0x00, 0x02, 0x0D })) != null)
 			    {
 			    	// Byte 6 is the preset index. The name comes from the device object.
-			    	textBoxSet.Text = dev.GetPresetName((int)response[6]);
+			    	textBoxSet.Text = dev.GetPresetName(response[6]);
 			    }
             }
             catch (Exception ex)

@@ -152,11 +152,11 @@ namespace Multiconfig
                 {
                     // Mic and speaker are single bytes. The control range is 0..10, so a byte
                     // above 10 throws here and the read is reported as failed.
-                    numericUpDownMic.Value = (byte)data[0];
+                    numericUpDownMic.Value = data[0];
                 }
                 if ((data = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, 0, 1)) != null)
                 {
-                    numericUpDownSpeaker.Value = (byte)data[0];
+                    numericUpDownSpeaker.Value = data[0];
                 }
                 if ((data = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, 0, 2)) != null)
                 {
@@ -173,7 +173,7 @@ namespace Multiconfig
                     // order would erase the values just read.
                     if ((data = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, (byte)i, 0)) != null)
                     {
-                        ((ComboBox)this.Controls["groupBoxSim" + i].Controls["comboBoxOperator" + i]).SelectedIndex = (byte)data[0];
+                        ((ComboBox)this.Controls["groupBoxSim" + i].Controls["comboBoxOperator" + i]).SelectedIndex = data[0];
                     }
                     if ((data = dev.GetParameter(IproDevice.Device.ParameterGroup.Gsm, 0, (byte)i, 1)) != null)
                     {

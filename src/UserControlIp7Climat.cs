@@ -344,7 +344,7 @@ namespace Multiconfig
                         new byte[] { (byte)(buffer[0] == 0 ? buffer[1] : (buffer[0] == 1 ? buffer[1] + dev.OutWrCount :
                         (buffer[1] + (dev.OutWrCount + dev.OutRfCount)))) });
                     dev.SetParameter(Device.ParameterGroup.IP7Climat, 0, id, 21,
-                        new byte[] { (byte)buffer[2] });
+                        new byte[] { buffer[2] });
                 }
                 
                 { buffer = new List<byte> { (byte)comboBoxSnsMain.SelectedIndex };
@@ -423,7 +423,7 @@ namespace Multiconfig
                         new byte[] { (byte)(buffer[0] == 0 ? buffer[1] : (buffer[0] == 1 ? buffer[1] + dev.OutWrCount :
                         (buffer[1] + (dev.OutWrCount + dev.OutRfCount)))) });
                     dev.SetParameter(Device.ParameterGroup.IP7Climat, 0, id, 25,
-                        new byte[] { (byte)buffer[2] });
+                        new byte[] { buffer[2] });
                 }
                 { buffer = new List<byte> { (byte)comboBoxPumpTime.SelectedIndex };
                     dev.SetParameter(Device.ParameterGroup.IP7Climat, 0, id, 0x0D, buffer.ToArray());

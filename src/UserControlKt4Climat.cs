@@ -355,15 +355,15 @@ namespace Multiconfig
                 {
                     // The stored byte is the combo index directly, wired sensors first and then
                     // wireless.
-                    comboBoxSnsMain.SelectedIndex = (int)val[0];
+                    comboBoxSnsMain.SelectedIndex = val[0];
                 }
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.SensorOutdoor)) != null)
                 {
-                    comboBoxSnsOutdoor.SelectedIndex = (int)val[0];
+                    comboBoxSnsOutdoor.SelectedIndex = val[0];
                 }
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.SensorWater)) != null)
                 {
-                    comboBoxSnsWater.SelectedIndex = (int)val[0];
+                    comboBoxSnsWater.SelectedIndex = val[0];
                 }
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.PlanValue)) != null)
                 {
@@ -395,7 +395,7 @@ namespace Multiconfig
                     }
                     else
                         checkBoxValveEnable.Checked = true;
-                    numericUpDownValveTime.Value = (decimal)valTime;
+                    numericUpDownValveTime.Value = valTime;
                 }
                 device = 0;
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.OtherPumpOut)) != null)
@@ -452,7 +452,7 @@ namespace Multiconfig
                 }
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.DelayPump)) != null)
                 {
-                    comboBoxPumpTime.SelectedIndex = (int)val[0];
+                    comboBoxPumpTime.SelectedIndex = val[0];
                 }
                 if ((val = dev.GetParameter(Device.ParameterGroup.PLAN, 0, id, (int)ParPlanClimat.TimeSchEn)) != null)
                 {
@@ -505,7 +505,7 @@ namespace Multiconfig
                     }
                     if ((val = dev.GetParameter(Device.ParameterGroup.PLAN_OT_MIN, 0, id, (int)ParPlanOtmMode.Mode_v13x)) != null)
                     {
-                        comboBoxOTm_mode.SelectedIndex = (int)val[0];
+                        comboBoxOTm_mode.SelectedIndex = val[0];
                     }
                 }
                 else if (groupBoxOt.Visible)
@@ -516,7 +516,7 @@ namespace Multiconfig
                     }
                     if ((val = dev.GetParameter(Device.ParameterGroup.PLAN_OT_MIN, 0, id, (int)ParPlanOtpMode.Mode)) != null)
                     {
-                        comboBoxOTp_mode.SelectedIndex = (int)val[0];
+                        comboBoxOTp_mode.SelectedIndex = val[0];
                     }
                     if ((val = dev.GetParameter(Device.ParameterGroup.PLAN_OT_MIN, 0, id, (int)ParPlanOtpMode.MaxDhw)) != null)
                     {
@@ -530,11 +530,11 @@ namespace Multiconfig
                     // rebuilds the model list and resets the model to 0.
                     if ((val = dev.GetParameter(Device.ParameterGroup.PLAN_OT_MIN, 0, id, (int)ParPlanOtpMode.BoilerMfg)) != null)
                     {
-                        comboBoxBoilerMfg.SelectedIndex = (int)val[0];
+                        comboBoxBoilerMfg.SelectedIndex = val[0];
                     }
                     if ((val = dev.GetParameter(Device.ParameterGroup.PLAN_OT_MIN, 0, id, (int)ParPlanOtpMode.BoilerModel)) != null)
                     {
-                        comboBoxBoilerModel.SelectedIndex = (int)val[0];
+                        comboBoxBoilerModel.SelectedIndex = val[0];
                     }
                 }
             }

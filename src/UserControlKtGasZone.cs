@@ -131,8 +131,8 @@ namespace Multiconfig
                     if ((reply = dev.GetParameter(Device.ParameterGroup.деЗоны, (int)GroupDe.Аварийная, (int)ParamAvarTypeGas.Прибор, (int)ParamAvarTypeGas.Прибор_Output1 + idx)) != null)
                     {
                         type = (ClassOutputs.OutType)reply[0];
-                        deviceAddress = (int)reply[1];
-                        deviceOutput = (int)reply[2];
+                        deviceAddress = reply[1];
+                        deviceOutput = reply[2];
                         duration = reply[3] + reply[4] * 256;
                     }
                     else

@@ -198,32 +198,32 @@ namespace Multiconfig
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxPhone.Text.Trim()));
                 // Each string parameter is sent with a trailing NUL, which Read relies on to find
                 // its end. For example "*99#" becomes four bytes plus a zero, five in all.
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x0001, byteList.ToArray());
                 //-----
                 byteList = new List<byte>();
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxApn.Text.Trim()));
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x0002, byteList.ToArray());
                 //-----
                 byteList = new List<byte>();
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxUser.Text.Trim()));
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x0003, byteList.ToArray());
                 //-----
                 byteList = new List<byte>();
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxPass.Text.Trim()));
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x0004, byteList.ToArray());
                 //-----
                 byteList = new List<byte>();
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxBalance.Text.Trim()));
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x0005, byteList.ToArray());
                 //-----
                 byteList = new List<byte>();
                 byteList.AddRange(Encoding.GetEncoding(1251).GetBytes(textBoxMyPhone.Text.Trim()));
-                byteList.Add((byte)0);
+                byteList.Add(0);
                 dev.SetParameter(IproDevice.Device.ParameterGroup.SETUP, 0, 1, 0x000A, byteList.ToArray());
             }
             catch (Exception e)

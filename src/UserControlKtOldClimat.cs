@@ -126,10 +126,10 @@ namespace Multiconfig
                 lst = new List<byte>();
                 // The value goes out as 4 float bytes, e.g. 22.5 becomes the bytes of 22.5f,
                 // matching what Read decodes.
-                lst.AddRange(BitConverter.GetBytes((float)(float)numericUpDownValue.Value));
+                lst.AddRange(BitConverter.GetBytes((float)numericUpDownValue.Value));
                 dev.SetParameter(IproDevice.Device.ParameterGroup.Climat, 0, 1, 7, lst.ToArray());
                 lst = new List<byte>();
-                lst.AddRange(BitConverter.GetBytes((float)(float)numericUpDownHist.Value));
+                lst.AddRange(BitConverter.GetBytes((float)numericUpDownHist.Value));
                 dev.SetParameter(IproDevice.Device.ParameterGroup.Climat, 0, 1, 16, lst.ToArray());
             }
             catch (Exception ex)

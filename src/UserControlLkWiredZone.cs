@@ -142,14 +142,14 @@ namespace Multiconfig
 				{
 					// This reverses the mapping used in Write: device code 7 selects combo index
 					// 2, and any other byte is used directly as the combo index.
-					this.comboBoxSensorType.SelectedIndex = ((parameter[0] != 7) ? ((int)parameter[0]) : 2);
+					this.comboBoxSensorType.SelectedIndex = ((parameter[0] != 7) ? parameter[0] : 2);
 				}
 				// The model is read after the sensor type on purpose. Selecting a model with Id >
 				// 0 overwrites and locks the type in comboBoxModel_SelectedIndexChanged, so the
 				// model decides the final type.
 				if ((parameter = dev.GetParameter(Device.ParameterGroup.Zones, this.id, 0, 12)) != null)
 				{
-					this.comboBoxModel.SelectedIndex = this.GetSensorIndex((int)BitConverter.ToUInt16(parameter, 0));
+					this.comboBoxModel.SelectedIndex = this.GetSensorIndex(BitConverter.ToUInt16(parameter, 0));
 				}
 			}
 			catch (Exception ex)
