@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Globalization;
 
 namespace Multiconfig
 {
@@ -13,7 +12,6 @@ namespace Multiconfig
         {
             base.OnKeyPress(e);
 
-            NumberFormatInfo s = CultureInfo.CurrentCulture.NumberFormat;
             string asd = e.KeyChar.ToString();
             if (this.SelectionStart == 0)
             {

@@ -17,8 +17,7 @@ namespace Multiconfig
         {
             MD5 md5Hasher = MD5.Create();
             byte[] data = md5Hasher.ComputeHash(input);
-            string v = BitConverter.ToString(data).Replace("-", "").ToUpper();
-            return v;
+            return BitConverter.ToString(data).Replace("-", "").ToUpper();
         }
 
         private static byte[] GetBinaryFile(string URL)
@@ -77,8 +76,7 @@ namespace Multiconfig
                 // A file that cannot be had gives null, which the callers check for.
                 try
                 {
-                    byte[] buffer = wc.DownloadData(X);
-                    return buffer;
+                    return wc.DownloadData(X);
                 }
                 catch (WebException)
                 {

@@ -649,8 +649,7 @@ namespace Multiconfig
         }
         private int CheckPhoneExists(string phone)
         {
-            int result = -1;
-            return result;
+            return -1;
         }
         //Событие окончание ввода значения в ячейке
         //Mono сохраняет введённое значение в ячейке (и новую строку) только после этого события,

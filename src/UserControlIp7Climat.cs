@@ -108,10 +108,10 @@ namespace Multiconfig
             Clear();
             try
             {
-                bool nonetuone;
+                bool outputSet;
                 if ((buffer = dev.GetParameter(Device.ParameterGroup.IP7Climat, 0, id, 0)) != null)
                 {
-                    nonetuone = (buffer[0] != 0);
+                    outputSet = (buffer[0] != 0);
                     if ((buffer = dev.GetParameter(Device.ParameterGroup.IP7Climat, 0, id, 3)) != null)
                     {
                         outType = (ClassOutputs.OutType)buffer[0];
@@ -152,10 +152,9 @@ namespace Multiconfig
                         }
                     }
                 }
-                bool noneone;
                 // outDevice == 0 covers three cases: no output is configured, neither parameter 3
                 // nor parameter 20 answered, or parameter 0 did not answer at all.
-                if (noneone = (outDevice == 0))
+                if (outDevice == 0)
                 {
                     comboBoxOut.SelectedIndex = 0;
                 }

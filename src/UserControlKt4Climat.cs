@@ -843,7 +843,6 @@ namespace Multiconfig
                 checkBoxUsePID.Checked = false;
             }
             numericUpDownHist.Value = dataValue;
-            tmpName = "";
             // An absent valveTime is treated as actuator off with the 30 s default.
             if ((tmpName = xml.ReadParam(sectionNode, "valveTime")) != null)
             {
@@ -864,14 +863,14 @@ namespace Multiconfig
                 checkBoxValveEnable.Checked = false;
                 numericUpDownValveTime.Value = 30;
             }
-            node = node = xml.GetNode(sectionNode, "OT-");
+            node = xml.GetNode(sectionNode, "OT-");
             if (node != null)
             {
                 comboBoxOTm_mode.SelectedIndex = int.Parse(xml.ReadParam(node, "mode"));
                 valueSliderOTm_min.Value = int.Parse(xml.ReadParam(node, "mod_min"));
                 valueSliderOTm_max.Value = int.Parse(xml.ReadParam(node, "mod_max"));
             }
-            node = node = xml.GetNode(sectionNode, "OT+");
+            node = xml.GetNode(sectionNode, "OT+");
             if (node != null)
             {
                 comboBoxOTp_mode.SelectedIndex = int.Parse(xml.ReadParam(node, "mode"));
