@@ -12,21 +12,21 @@ namespace Multiconfig
         {
             base.OnKeyPress(e);
 
-            string asd = e.KeyChar.ToString();
+            string key = e.KeyChar.ToString();
             if (this.SelectionStart == 0)
             {
                 if (Text == null || Text == "" || Text[0]!= '+')
                 {
-                    if (asd.Equals("+"))
+                    if (key.Equals("+"))
                         return;
-                    if (Char.IsDigit(asd, 0))
+                    if (Char.IsDigit(key, 0))
                     {
                         Text = "+" + Text;
                         SelectionStart = 1;
                         return;
                     }
                 }
-            }else if (Char.IsDigit(asd, 0))
+            }else if (Char.IsDigit(key, 0))
                 return;
 
             if ((e.KeyChar == 0x16 || e.KeyChar == 3) && (ModifierKeys & Keys.Control) == Keys.Control)

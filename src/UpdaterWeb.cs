@@ -27,17 +27,17 @@ namespace Multiconfig
             try
             {
                 // Open a connection
-                WebRequest HttpWebRequest1 = WebRequest.Create(URL);
-                HttpWebRequest1.Timeout = 2000;
+                WebRequest request = WebRequest.Create(URL);
+                request.Timeout = 2000;
 
                 // request the file
-                WebResponse HttpWebResponse1 = HttpWebRequest1.GetResponse();
+                WebResponse response = request.GetResponse();
 
                 // get total length of file
-                buffer = new byte[HttpWebResponse1.ContentLength];
+                buffer = new byte[response.ContentLength];
 
                 // retrieve file as stream
-                BinaryReader BinaryReader1 = new BinaryReader(HttpWebResponse1.GetResponseStream());
+                BinaryReader reader = new BinaryReader(response.GetResponseStream());
 
                 int bytes_read = 0;
                 int total_bytes_read = 0;
@@ -45,17 +45,17 @@ namespace Multiconfig
 
                 while (readDone != true)
                 {
-                    bytes_read = BinaryReader1.Read(buffer, total_bytes_read, Convert.ToInt32(HttpWebResponse1.ContentLength) - total_bytes_read);
+                    bytes_read = reader.Read(buffer, total_bytes_read, Convert.ToInt32(response.ContentLength) - total_bytes_read);
                     total_bytes_read = total_bytes_read + bytes_read;
                     
-                    if (total_bytes_read == HttpWebResponse1.ContentLength)
+                    if (total_bytes_read == response.ContentLength)
                     { 
                         // Mark flag to end while loop
                         readDone = true; 
                     }
                 }
 
-                speed = Convert.ToInt64(HttpWebResponse1.ContentLength);
+                speed = Convert.ToInt64(response.ContentLength);
             }
             catch
             {
@@ -64,11 +64,11 @@ namespace Multiconfig
             return buffer;
         }
 
-        private static byte[] DownloadFileFTP(string URL)
+        private static byte[] DownloadFileFTP(string name)
         {
-            string url = Properties.Settings.Default.FirmwareServer;
-            string path = "/firmware/" + URL;
-            string X = "ftp://" + url + path;
+            string server = Properties.Settings.Default.FirmwareServer;
+            string path = "/firmware/" + name;
+            string address = "ftp://" + server + path;
 
             using (WebClient wc = new WebClient())
             {
@@ -76,7 +76,7 @@ namespace Multiconfig
                 // A file that cannot be had gives null, which the callers check for.
                 try
                 {
-                    return wc.DownloadData(X);
+                    return wc.DownloadData(address);
                 }
                 catch (WebException)
                 {
@@ -182,25 +182,25 @@ namespace Multiconfig
             if (fw == "")
                 return false;
 
-            var hash = GetFwVersion(dev, fw);
+            var serverVersion = GetFwVersion(dev, fw);
 
-            string fwvero = "";
+            string newVersion = "";
 
-            if (hash != null && hash.Length >= 3)
+            if (serverVersion != null && serverVersion.Length >= 3)
             {
-                if (version == hash)
+                if (version == serverVersion)
                     msg = "Отстутсвует обновление для подключенного устройства";
                 else
                 {
-                    msg = "Найдено обновление с версии " + version + " до " + hash + "\r\n";
-                    fwvero = hash;
+                    msg = "Найдено обновление с версии " + version + " до " + serverVersion + "\r\n";
+                    newVersion = serverVersion;
                 }
             }
             else
                 msg = "Не найдено обновление для подключенного устройства";
 
         
-            if (fwvero != "")
+            if (newVersion != "")
             {
                 byte[] file = GetFile(fw);
                 if (file != null)
@@ -208,11 +208,11 @@ namespace Multiconfig
                     string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IPRo\\fw";
                     if (!Directory.Exists(path))
                         Directory.CreateDirectory(path);
-                    filename = path + "\\" + fw.Split('.')[0] + "_FW." + fwvero + Path.GetExtension(fw);
-                    using (FileStream F = new FileStream(filename, FileMode.Create, FileAccess.Write))
+                    filename = path + "\\" + fw.Split('.')[0] + "_FW." + newVersion + Path.GetExtension(fw);
+                    using (FileStream stream = new FileStream(filename, FileMode.Create, FileAccess.Write))
                     {
-                        F.Write(file, 0, file.Length);
-                        F.Flush();
+                        stream.Write(file, 0, file.Length);
+                        stream.Flush();
                     }
                     return true;
                 }

@@ -384,15 +384,15 @@ namespace Multiconfig
             // Row headers show a 1-based row number, and rewriting is skipped when the header
             // already holds it, so repeated formatting calls do not keep changing the cell.
             DataGridViewRow dataGridViewRow = dataGridView1.Rows[row];
-            long num1 = row;
+            long rowNumber = row;
             // Нумерация начинается с 1
-            ++num1;
-            long num2 = -1L;
+            ++rowNumber;
+            long shownNumber = -1L;
             if (dataGridViewRow.HeaderCell.Value != null)
-                num2 = Convert.ToInt64(dataGridViewRow.HeaderCell.Value);
-            if (num1 == num2)
+                shownNumber = Convert.ToInt64(dataGridViewRow.HeaderCell.Value);
+            if (rowNumber == shownNumber)
                 return;
-            dataGridViewRow.HeaderCell.Value = num1.ToString();
+            dataGridViewRow.HeaderCell.Value = rowNumber.ToString();
             dataGridViewRow.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
         }

@@ -184,11 +184,11 @@ namespace Multiconfig
                     // The first two bytes hold the slot capacity and the next two hold the used
                     // count, both little-endian UInt16 values.
                     totalUsers = BitConverter.ToUInt16(buff, 0);
-                    int pricent = BitConverter.ToUInt16(buff, 2);
-                    labelUserCapacity.Text = "Используется " + pricent.ToString() + " из " + totalUsers.ToString() + " номеров";
+                    int used = BitConverter.ToUInt16(buff, 2);
+                    labelUserCapacity.Text = "Используется " + used.ToString() + " из " + totalUsers.ToString() + " номеров";
                     progressBar1.Value = 0;
                     progressBar1.Maximum = totalUsers;
-                    progressBar1.Value = pricent;
+                    progressBar1.Value = used;
                 }
 
                 //Компонент - телефоны пользователей
@@ -721,8 +721,8 @@ namespace Multiconfig
                         int countComment = 1;
                         // This cell accepts digits only and is capped at 4 characters in code
                         // mode, so the parse fits in an Int32.
-                        int i32 = Int32.Parse((string)dataGridView1.Rows[e.RowIndex].Cells[1].Value);
-                        dataGridView1.Rows[e.RowIndex].Cells[1].Value = i32.ToString("0000");
+                        int code = Int32.Parse((string)dataGridView1.Rows[e.RowIndex].Cells[1].Value);
+                        dataGridView1.Rows[e.RowIndex].Cells[1].Value = code.ToString("0000");
                         for (int i = 0; i < dataGridView1.Rows.Count; i++)
                         {
                             if (i == e.RowIndex || dataGridView1.Rows[i].Cells[0].Value == null || dataGridView1.Rows[i].Cells[0].Value == "") continue;

@@ -61,8 +61,8 @@ namespace Multiconfig
 		/// These converters keep the bit pattern and only change the signedness, so 0xFF maps to -1
 		/// and back.
 		/// </summary>
-		private static Converter<byte, sbyte> ct = new Converter<byte, sbyte>(delegate(Byte b) { return (sbyte)b; });
-		private static Converter<sbyte, byte> cu = new Converter<sbyte, byte>(delegate(sbyte b) { return (Byte)b; });
+		private static Converter<byte, sbyte> toSigned = new Converter<byte, sbyte>(delegate(Byte b) { return (sbyte)b; });
+		private static Converter<sbyte, byte> toUnsigned = new Converter<sbyte, byte>(delegate(sbyte b) { return (Byte)b; });
 		#endregion
 
 		#region interface methods
@@ -134,7 +134,7 @@ namespace Multiconfig
 				}
 				if ((val = dev.GetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 14)) != null)
 				{ // часовой пояс (1 значение == 15 минут)
-					sbyte[] sb = Array.ConvertAll(new byte[] { val[0] }, ct);
+					sbyte[] sb = Array.ConvertAll(new byte[] { val[0] }, toSigned);
 					// The device keeps the offset as a signed count of 15-minute steps, and the
 					// list runs from +12 at index 0 through UTC at 12 to -12 at 24. For example, a
 					// raw 0xF4 becomes -12 as sbyte, which is -3 hours, so the index is 12 + 3 =
@@ -211,7 +211,7 @@ namespace Multiconfig
 				ListParam = new List<byte>() { (byte)(checkBoxUseGsmTimezone.Checked ? 1 : 0) };
 				dev.SetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 15, ListParam.ToArray());
 				// часовой пояс (1 значение == 15 минут)
-				ba = Array.ConvertAll(new sbyte[] { (sbyte)((12 - comboBoxTimezone.SelectedIndex) * 4) }, cu);
+				ba = Array.ConvertAll(new sbyte[] { (sbyte)((12 - comboBoxTimezone.SelectedIndex) * 4) }, toUnsigned);
 				ListParam = new List<byte>() { ba[0] };
 				dev.SetParameter(IproDevice.Device.ParameterGroup.Time, 0, 0, 14, ListParam.ToArray());
 				// яркость светодиода

@@ -89,7 +89,7 @@ namespace Multiconfig
         /// </summary>
         public bool ReadLog(Device dev)
         {
-            int permin = 0;
+            int timeZoneSeconds = 0;
             byte[] val;
             List<byte> data;
             bool log = true;
@@ -127,7 +127,7 @@ namespace Multiconfig
                     // The signed byte holds the device time zone in 15-minute steps, so 12 gives
                     // 15 * 60 * 12 = 10800 seconds (+3 h) and -4 gives -3600 seconds; the stored
                     // times are shifted by it.
-                    permin = 15 * 60 * (sbyte)val[0];
+                    timeZoneSeconds = 15 * 60 * (sbyte)val[0];
                 }
                 
                 for (int i = 0; i < max; i++)
@@ -153,7 +153,7 @@ namespace Multiconfig
 
                         // The stored seconds are read as UTC and only the zone offset from the
                         // device is added; the PC's own time zone plays no part.
-                        DateTime time = startTime.AddSeconds(permin);
+                        DateTime time = startTime.AddSeconds(timeZoneSeconds);
 
                         UInt16 cid = BitConverter.ToUInt16(val, 12);
                         string ev = "";

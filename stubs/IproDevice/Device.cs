@@ -59,12 +59,12 @@ namespace IproDevice
         /// <summary>The transport that carries raw frames; here the device itself.</summary>
         public Device dev { get { return this; } }
 
-        SimulatedBoard Board_ { get { return SimulatedBoard.Get(port.PortName); } }
+        SimulatedBoard Simulated { get { return SimulatedBoard.Get(port.PortName); } }
 
-        public ProtocolType ProtocolVersion { get { return Board_.Protocol; } }
-        public DeviceType Board { get { return Board_.InBootloader ? DeviceType.BOARD_BOOT : DeviceType.BOARD_MAIN; } }
-        public int OutWrCount { get { return Board_.OutWrCount; } }
-        public int OutRfCount { get { return Board_.OutRfCount; } }
+        public ProtocolType ProtocolVersion { get { return Simulated.Protocol; } }
+        public DeviceType Board { get { return Simulated.InBootloader ? DeviceType.BOARD_BOOT : DeviceType.BOARD_MAIN; } }
+        public int OutWrCount { get { return Simulated.OutWrCount; } }
+        public int OutRfCount { get { return Simulated.OutRfCount; } }
 
         public void Open()
         {
@@ -81,14 +81,14 @@ namespace IproDevice
         {
             if (!port.IsOpen)
                 return null;
-            return Board_.Identity;
+            return Simulated.Identity;
         }
 
         public byte[] SendReceive(byte[] request)
         {
             if (!port.IsOpen)
                 throw new InvalidOperationException("The port is closed.");
-            return Board_.Handle(request);
+            return Simulated.Handle(request);
         }
 
         static byte[] Frame(byte op, ParameterGroup group, int index1, int index2, int param, int count, byte[] data)
