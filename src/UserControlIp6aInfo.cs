@@ -110,10 +110,10 @@ namespace Multiconfig
 			    {
 			    	// Device time is unsigned seconds since 1970-01-01 and is shown with no time
 			    	// zone shift. For example, 3600 is shown as one hour past that start.
-			    	UInt32 us = BitConverter.ToUInt32(response, 6);
-			        DateTime dt1 = new DateTime(1970, 1, 1);
-			        dt1 = dt1.AddSeconds(us);
-			        textBoxDateTime.Text = dt1.ToString("dd/MM/yyyy H:mm:ss");
+			    	UInt32 seconds = BitConverter.ToUInt32(response, 6);
+			        DateTime time = new DateTime(1970, 1, 1);
+			        time = time.AddSeconds(seconds);
+			        textBoxDateTime.Text = time.ToString("dd/MM/yyyy H:mm:ss");
 			    }
 			    // Текущая уставка
 			    if ((response = dev.SendReceive(new byte[] { 0x02, 0x00, 0x00, 0x02, 0x0D })) != null)

@@ -600,7 +600,7 @@ namespace Multiconfig
         /// </summary>
         public void SetOutputs(ClassOutputs[] outputs)
         {
-            int i, indLev = 0, indLevPump = 0;
+            int i, selectHeat = 0, selectPump = 0;
 
             comboBoxOut.Items.Clear();
             comboBoxPumpOut.Items.Clear();
@@ -609,12 +609,12 @@ namespace Multiconfig
                 comboBoxOut.Items.Add(outputs[i].Name);
                 comboBoxPumpOut.Items.Add(outputs[i].Name);
                 if (outputs[i].Equals(OutputHeatReadout))
-                    indLev = i;
+                    selectHeat = i;
                 if (outputs[i].Equals(OutputPumpReadout))
-                    indLevPump = i;
+                    selectPump = i;
             }
-            comboBoxOut.SelectedIndex = indLev;
-            comboBoxPumpOut.SelectedIndex = indLevPump;
+            comboBoxOut.SelectedIndex = selectHeat;
+            comboBoxPumpOut.SelectedIndex = selectPump;
             // Output is assigned after the loop. This is safe because the loop only uses the
             // outputs parameter.
             Output = outputs;
